@@ -1,0 +1,8 @@
+namespace AppPaciente
+{
+    public interface ILoginManager
+    {
+        void ShowMainPage();
+        void Logout();
+    }
+}

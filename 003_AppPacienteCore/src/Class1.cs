@@ -1,0 +1,6 @@
+namespace AppPaciente.Core
+{
+    public class Class1
+    {
+    }
+}

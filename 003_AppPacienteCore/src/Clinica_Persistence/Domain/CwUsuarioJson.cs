@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+
+namespace AppPaciente.Core.Clinica_Persistence.Domain
+{
+    public class CwUsuarioJson
+    {
+        public string atributoListInteger { get; set; }
+        public string atributoListNotIn { get; set; }
+        public bool bool_1 { get; set; }
+        public bool bool_2 { get; set; }
+        public bool bool_3 { get; set; }
+        public string clave { get; set; }
+        public string claveUsuario { get; set; }
+        public int contadorTotal { get; set; }
+        public string estado { get; set; }
+        public string expirarPasswordFlag { get; set; }
+        public string fechaBusqueda { get; set; }
+        public string fechaExpiracion { get; set; }
+        public string fechaFinBusqueda { get; set; }
+        public string fechaInicioBusqueda { get; set; }
+        public string horaFinBusqueda { get; set; }
+        public string horaInicioBusqueda { get; set; }
+        public int inicio { get; set; }
+        public List<int> listInteger { get; set; }
+        public List<string> listStringNotIn { get; set; }
+        public string nombre { get; set; }
+        public int numeroColumnas { get; set; }
+        public int numeroFilas { get; set; }
+        public int numeroLoginsDisponible { get; set; }
+        public int numeroLoginsUsados { get; set; }
+        public bool paginable { get; set; }
+        public int persona { get; set; }
+        public string sqllogin { get; set; }
+        public string string1 { get; set; }
+        public string string2 { get; set; }
+        public string string3 { get; set; }
+        public string string4 { get; set; }
+        public string string5 { get; set; }
+        public string ultimaFechaModif { get; set; }
+        public string ultimoLogin { get; set; }
+        public string ultimoUsuario { get; set; }
+        public string uri { get; set; }
+        public string usuario { get; set; }
+        public string usuarioPerfil { get; set; }
+        public string visaApellido { get; set; }
+        public string visaEmail { get; set; }
+        public string visaNombre { get; set; }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace AppPaciente.Core.Clinica_Persistence.Domain
+{
+    public interface IPageItem
+    {
+        int PageItemId { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace AppPaciente.Core.Clinica_Persistence.Domain
+{
+     class MiscelaniosVarios
+    {
+    }
+}

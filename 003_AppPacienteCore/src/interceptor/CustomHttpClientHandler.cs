@@ -1,0 +1,11 @@
+using System.Net.Http;
+
+namespace AppPaciente.Core.interceptor
+{
+    class CustomHttpClientHandler
+    {
+        public CustomHttpClientHandler()
+        {
+        }
+    }
+}

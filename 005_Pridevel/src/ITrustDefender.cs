@@ -1,0 +1,7 @@
+namespace Pridevel
+{
+    public interface ITrustDefender
+    {
+        void InitProfiling(string token);
+    }
+}
