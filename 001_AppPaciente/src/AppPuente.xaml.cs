@@ -1,7 +1,4 @@
 using AppPaciente.Core.Clinica_Persistence.Domain;
-using AppPaciente.Models;
-using AppPaciente.Repositorio;
-using AppPaciente.Services.HttpServices;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,6 +1,5 @@
 using System;
 using AppPaciente.Core.Clinica_Persistence.Domain;
-using AppPaciente.Core.Clinica_Persistence.Services;
 using System.Linq;
 using AppPaciente.Views;
 using Xamarin.Forms;

@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using AppPaciente.CyleTro;
-using AppPaciente.Clinica_Resources;
-using AppPaciente.Clinica_ViewModels.CyleTro;
-using AppPaciente.DashboardPersonalizado;
-using AppPaciente.Helpers.Pridevel;
 using Newtonsoft.Json;
 using Pridevel;
 using Pridevel.Models;

@@ -1,4 +1,3 @@
-using AppPaciente.Services;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

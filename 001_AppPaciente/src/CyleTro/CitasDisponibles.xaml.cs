@@ -1,4 +1,3 @@
-using AppPaciente.CitasViewModels;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

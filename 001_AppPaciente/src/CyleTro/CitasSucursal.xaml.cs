@@ -1,13 +1,8 @@
 using System;
-using AppPaciente.Abstractions;
-using AppPaciente.Clinica_Controller;
 using AppPaciente.Core.Clinica_Persistence.Domain;
-using AppPaciente.Core.Clinica_Persistence.Queries;
 using AppPaciente.Core.Utilitarios;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using AppPaciente.Core.Clinica_Persistence.Responses;
-using AppPaciente.Clinica_ViewModels;
 using AppPaciente.CyleTro;
 using AppPaciente.Clinica_Views.CyleTro;
 using AppPaciente.Clinica_Views.AlertDialogService;

@@ -5,7 +5,6 @@ using AppPaciente.Core.Clinica_Persistence.Domain;
 using AppPaciente.Core.Utilitarios;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Xamarin.Forms.PancakeView;
 using Xamarin.Forms.Xaml;
 using System;
 using System.Globalization;

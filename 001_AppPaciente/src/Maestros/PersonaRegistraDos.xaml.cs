@@ -7,8 +7,6 @@ using AppPaciente.Clinica_Views.AlertDialogService;
 using AppPaciente.Core.Clinica_Business.Service.Impl;
 using AppPaciente.Core.Clinica_Persistence.Domain;
 using AppPaciente.Core.Utilitarios;
-using AppPaciente.Helpers;
-using AppPaciente.Core.Clinica_Persistence.Domain.DTO;
 using Newtonsoft.Json;
 
 using Xamarin.Forms;

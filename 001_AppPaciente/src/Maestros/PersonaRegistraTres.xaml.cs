@@ -4,8 +4,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using AppPaciente.Clinica_Authentication;
-using AppPaciente.Clinica_Interfaces;
 using AppPaciente.Core.Clinica_Business.Service;
 using AppPaciente.Core.Clinica_Business.Service.Impl;
 using AppPaciente.Core.Clinica_Persistence.Domain;
@@ -13,9 +11,7 @@ using AppPaciente.Core.Utilitarios;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using AppPaciente.Clinica_Views.AlertDialogService;
-using AppPaciente.Clinica_ViewsModels;
 using Rg.Plugins.Popup.Extensions;
-using System.ComponentModel.DataAnnotations;
 using AppPaciente.Clinica_Views.AlertDialogServicePDF;
 
 namespace AppPaciente.Maestros

@@ -1,6 +1,4 @@
 using AppPaciente.Views;
-using AppPaciente.Views.Miscelaneos.Resultados;
-using PCLStorage;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

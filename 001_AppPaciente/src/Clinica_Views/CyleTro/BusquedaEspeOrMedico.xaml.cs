@@ -2,7 +2,6 @@ using AppPaciente.Clinica_Views.AlertDialogService;
 using AppPaciente.Core.Clinica_Business.Service.Impl;
 using AppPaciente.Core.Clinica_Persistence.Domain;
 using AppPaciente.Core.Utilitarios;
-using AppPaciente.models;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

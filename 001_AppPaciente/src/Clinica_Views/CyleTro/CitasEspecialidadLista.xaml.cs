@@ -1,7 +1,6 @@
 using AppPaciente.Core.Clinica_Business.Service.Impl;
 using AppPaciente.Core.Clinica_Persistence.Domain;
 using AppPaciente.Clinica_Views.AlertDialogService;
-using AppPaciente.Core.Clinica_Tools.C_Util;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;

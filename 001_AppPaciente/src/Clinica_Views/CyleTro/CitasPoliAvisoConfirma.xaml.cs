@@ -1,5 +1,3 @@
-using AppPaciente.Clinica_Views.DALDENIXAdquiereCita;
-using AppPaciente.Clinica_Views.DALDENIXHistorialCita;
 using AppPaciente.Core.Clinica_Business.Service;
 using AppPaciente.Core.Clinica_Business.Service.Impl;
 using AppPaciente.Core.Clinica_Persistence.Domain;

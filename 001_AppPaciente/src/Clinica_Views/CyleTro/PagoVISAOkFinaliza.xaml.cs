@@ -1,20 +1,10 @@
 using AppPaciente.Core.Clinica_Business.Service;
 using AppPaciente.Core.Clinica_Business.Service.Impl;
-using AppPaciente.Core.Clinica_Persistence.Dao;
-using AppPaciente.Core.Clinica_Persistence.Dao.Impl;
 using AppPaciente.Core.Clinica_Persistence.Domain;
-using AppPaciente.Core.Interpreter;
-using AppPaciente.Core.Scheduling;
-using AppPaciente.Core.Services;
-using AppPaciente.Core.Utilities;
-using AppPaciente.Core.Utilities.ExceptionService;
-using AppPaciente.Helpers;
-using AppPaciente.Resources.Messages;
 using System;
 using System.Globalization;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static AppPaciente.Core.Clinica_Persistence.API.API;
 
 namespace AppPaciente.Clinica_Views.CyleTro
 {

@@ -5,14 +5,10 @@ using AppPaciente.Core.Utilitarios;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System;
-using PCLStorage;
 using System.Collections.Generic;
 using System.Globalization;
-using AppPaciente.Core.Clinica_Persistence.DAO.Impl;
 using System.Threading.Tasks;
 using System.Linq;
-using AppPaciente.Core.Clinica_Persistence.Domain.Json;
-using AppPaciente.Core.Clinica_Persistence.DAO;
 using AppPaciente.Clinica_Views.AlertDialogService;
 using AppPaciente.Clinica_Views.AlertDialogServicePDF;
 

@@ -1,6 +1,5 @@
 using AppPaciente.Core.Clinica_Business.Service.Impl;
 using AppPaciente.Core.Clinica_Persistence.Domain;
-using AppPaciente.Core.Citas_Business.Util;
 using Rg.Plugins.Popup.Extensions;
 using Rg.Plugins.Popup.Services;
 using System;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 
 
 using AppPaciente.Core.Clinica_Business.Service.Impl;
-using AppPaciente.Core.Clinica_Utili;
-using AppPaciente.Core.Clinica_Utili.MetodosApp;
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
-using XamForms.Controls;
 using ListView = Xamarin.Forms.ListView;
 
 namespace AppPaciente.Clinica_Views.ModuloCitas

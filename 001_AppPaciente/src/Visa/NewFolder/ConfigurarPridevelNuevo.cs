@@ -1,7 +1,6 @@
 namespace AppPaciente.Visa.NewFolder
 {
     using AppPaciente.Core.Clinica_Persistence.Domain;
-    using AppPaciente.Core.Services;
     using AppPaciente.Core.Utilitarios;
     using AppPaciente.Visa.Services;
     using System;

@@ -14,7 +14,6 @@ using AppPaciente.Core.Utilitarios;
 using System.Net.Http;
 using AppPaciente.CyleTro;
 using AppPaciente.Clinica_Views.CyleTro;
-using AppPaciente.Clinica_Business.Service.Impl;
 using AppPaciente.Clinica_Views.AlertDialogService;
 using System.Timers;
 
