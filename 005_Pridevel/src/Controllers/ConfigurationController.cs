@@ -260,7 +260,7 @@ namespace Pridevel.Controllers
         {
             var response = new HttpResponseMessage();
             Transaction.merchantId = Session.merchantId;
-            Transaction.order.amount = Session.amount;
+            if (Transaction.order != null) Transaction.order.amount = Session.amount;
             if (Transaction.merchantId == null)
             {
                 response.StatusCode = HttpStatusCode.InternalServerError;
