@@ -74,6 +74,7 @@ namespace Pridevel.Views
             c.Ecommerce.cardHolder.firstName = txtNombre.Text;
             c.Ecommerce.cardHolder.lastName = txtApellido.Text;
             c.Ecommerce.cardHolder.email = txtEmail.Text;
+            if (c.Session.antifraud == null) c.Session.antifraud = c.AntiFraude;
             try
             {
                 var response = c.GetSecurityFromConfiguration();
