@@ -33,6 +33,13 @@ namespace AppPaciente.CyleTro
 
         public VwHorarioMedicoServiceImpl vwHorarioMedicoServiceImpl;
         private bool dobleclick;
+        Label labelTXT, ltMedicos, ltEspecialidad, lblLoadingText;
+        CarouselView listadoPaciente, listadoHorarios, listadoRangos;
+        IndicatorView CarouselViewIndicator;
+        Image imgFavorito;
+        ContentView popupLoadingView;
+        ActivityIndicator activityIndicator;
+
         public CitaGenerarPaciente()
         {
             InitializeComponent();
@@ -55,13 +62,348 @@ namespace AppPaciente.CyleTro
 
         }
 
+        private void InitializeComponent()
+        {
+            Padding = new Thickness(0, 20, 0, 0);
+            NavigationPage.SetHasNavigationBar(this, false);
+            NavigationPage.SetHasBackButton(this, false);
+            Resources = new ResourceDictionary
+            {
+                { "Base64ToImageConverter", new ImageConverter() }
+            };
+
+            // Encabezado
+            labelTXT = new Label
+            {
+                Margin = new Thickness(0, 5, 0, 0),
+                Text = "Adquirir cita",
+                FontSize = 14,
+                FontAttributes = FontAttributes.Bold,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalTextAlignment = TextAlignment.Center
+            };
+            var encabezado = new StackLayout
+            {
+                Margin = new Thickness(-20, 0, -20, 0),
+                VerticalOptions = LayoutOptions.Center,
+                BackgroundColor = Color.Gainsboro,
+                HeightRequest = 30
+            };
+            encabezado.Children.Add(labelTXT);
+
+            // Pacientes
+            CarouselViewIndicator = new IndicatorView
+            {
+                IndicatorColor = Color.LightGray,
+                SelectedIndicatorColor = Color.DarkGray,
+                HorizontalOptions = LayoutOptions.Center,
+                Margin = new Thickness(0, 10)
+            };
+            listadoPaciente = new CarouselView();
+            listadoPaciente.SetBinding(ItemsView.ItemsSourceProperty, "listarParientes");
+            listadoPaciente.CurrentItemChanged += OnCurrentItemChanged;
+            listadoPaciente.PositionChanged += OnPositionChanged;
+            listadoPaciente.SetBinding(CarouselView.CurrentItemProperty, "CurrentItem");
+            listadoPaciente.SetBinding(CarouselView.PositionProperty, "Position");
+            listadoPaciente.IndicatorView = CarouselViewIndicator;
+            listadoPaciente.PeekAreaInsets = new Thickness(10);
+            listadoPaciente.ItemsUpdatingScrollMode = ItemsUpdatingScrollMode.KeepLastItemInView;
+            listadoPaciente.ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Horizontal)
+            {
+                SnapPointsType = SnapPointsType.MandatorySingle,
+                SnapPointsAlignment = SnapPointsAlignment.Center
+            };
+            listadoPaciente.ItemTemplate = CrearPlantillaPaciente();
+
+            var seccionPacientes = new StackLayout
+            {
+                Margin = new Thickness(5, 0, 5, 0),
+                VerticalOptions = LayoutOptions.StartAndExpand
+            };
+            seccionPacientes.Children.Add(listadoPaciente);
+            seccionPacientes.Children.Add(CarouselViewIndicator);
+
+            // Medico
+            var gridMedico = new Grid
+            {
+                ColumnSpacing = 0,
+                RowSpacing = 5,
+                Padding = new Thickness(0)
+            };
+            gridMedico.RowDefinitions.Add(new RowDefinition { Height = new GridLength(15) });
+            gridMedico.RowDefinitions.Add(new RowDefinition { Height = new GridLength(15) });
+            gridMedico.RowDefinitions.Add(new RowDefinition { Height = new GridLength(15) });
+            gridMedico.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            gridMedico.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+            gridMedico.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            gridMedico.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+
+            ltMedicos = new Label
+            {
+                FontSize = 12,
+                HorizontalOptions = LayoutOptions.StartAndExpand
+            };
+            Grid.SetColumn(ltMedicos, 0);
+            Grid.SetRow(ltMedicos, 0);
+            Grid.SetColumnSpan(ltMedicos, 2);
+            ltMedicos.SetBinding(Label.TextProperty, "labelMedico");
+            gridMedico.Children.Add(ltMedicos);
+
+            ltEspecialidad = new Label
+            {
+                TextColor = Color.Black,
+                FontFamily = "OpenSans-Light",
+                FontSize = 10,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.End
+            };
+            ltEspecialidad.SetBinding(Label.TextProperty, "nombreEspecialidad");
+            Grid.SetColumn(ltEspecialidad, 0);
+            Grid.SetRow(ltEspecialidad, 1);
+            Grid.SetColumnSpan(ltEspecialidad, 2);
+            gridMedico.Children.Add(ltEspecialidad);
+
+            imgFavorito = new Image
+            {
+                Aspect = Aspect.AspectFit,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.End
+            };
+            imgFavorito.SetBinding(Image.SourceProperty, "string3");
+            Grid.SetColumn(imgFavorito, 3);
+            Grid.SetRow(imgFavorito, 0);
+            Grid.SetRowSpan(imgFavorito, 2);
+            var tapFavorito = new TapGestureRecognizer();
+            tapFavorito.Tapped += OnTap_Favoritos;
+            tapFavorito.SetBinding(TapGestureRecognizer.CommandParameterProperty, ".");
+            tapFavorito.NumberOfTapsRequired = 1;
+            imgFavorito.GestureRecognizers.Add(tapFavorito);
+            gridMedico.Children.Add(imgFavorito);
+
+            var marcoMedico = new Frame
+            {
+                Padding = new Thickness(0),
+                BorderColor = Color.Transparent,
+                HasShadow = true,
+                CornerRadius = 10,
+                Content = gridMedico
+            };
+            var seccionMedico = new StackLayout
+            {
+                Margin = new Thickness(10, 0, 10, 0)
+            };
+            seccionMedico.Children.Add(marcoMedico);
+
+            // Fecha
+            var seccionFecha = new StackLayout
+            {
+                VerticalOptions = LayoutOptions.FillAndExpand,
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                Margin = new Thickness(10, 0, 10, 0)
+            };
+            seccionFecha.Children.Add(new Label
+            {
+                Text = "Escoge una fecha para la cita",
+                TextColor = Color.Black
+            });
+            seccionFecha.Children.Add(new BoxView
+            {
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                HeightRequest = 1,
+                Color = Color.FromRgb(238, 18, 0)
+            });
+
+            // Horarios
+            var seccionHorarios = new StackLayout
+            {
+                Margin = new Thickness(5, 0, 5, 0)
+            };
+            listadoHorarios = new CarouselView
+            {
+                PeekAreaInsets = new Thickness(1),
+                ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Horizontal)
+                {
+                    SnapPointsType = SnapPointsType.MandatorySingle,
+                    SnapPointsAlignment = SnapPointsAlignment.Start
+                },
+                ItemTemplate = new DataTemplate(CrearPlantillaHorario)
+            };
+            seccionHorarios.Children.Add(listadoHorarios);
+
+            // Leyenda
+            var seccionLeyenda = new StackLayout
+            {
+                Margin = new Thickness(5, 0, 5, 0)
+            };
+            seccionLeyenda.Children.Add(new Label
+            {
+                Text = "Leyenda : ",
+                HorizontalTextAlignment = TextAlignment.Start,
+                VerticalTextAlignment = TextAlignment.Start
+            });
+
+            var gridLeyenda = new Grid
+            {
+                VerticalOptions = LayoutOptions.CenterAndExpand,
+                HorizontalOptions = LayoutOptions.CenterAndExpand
+            };
+            gridLeyenda.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            for (int i = 0; i < 6; i++)
+            {
+                gridLeyenda.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+            }
+
+            AgregarLeyenda(gridLeyenda, CrearMarcaLeyenda(Color.White), 0);
+            AgregarLeyenda(gridLeyenda, new Label { Text = "Disponible" }, 1);
+            AgregarLeyenda(gridLeyenda, CrearMarcaLeyenda(Color.Gainsboro), 3);
+            AgregarLeyenda(gridLeyenda, new Label { Text = "No Disponible" }, 4);
+            AgregarLeyenda(gridLeyenda, CrearMarcaLeyenda(Color.Red), 5);
+            AgregarLeyenda(gridLeyenda, new Label { Text = "Selección" }, 6);
+
+            seccionLeyenda.Children.Add(gridLeyenda);
+            seccionHorarios.Children.Add(seccionLeyenda);
+
+            // Rangos
+            var seccionRangos = new StackLayout
+            {
+                Margin = new Thickness(5, 0, 5, 0)
+            };
+            listadoRangos = new CarouselView
+            {
+                PeekAreaInsets = new Thickness(1),
+                ItemsLayout = new LinearItemsLayout(ItemsLayoutOrientation.Vertical)
+                {
+                    SnapPointsType = SnapPointsType.MandatorySingle,
+                    SnapPointsAlignment = SnapPointsAlignment.Center
+                },
+                ItemTemplate = CrearPlantillaRango()
+            };
+            seccionRangos.Children.Add(listadoRangos);
+
+            // Continuar
+            var seccionContinuar = new StackLayout
+            {
+                VerticalOptions = LayoutOptions.EndAndExpand,
+                Margin = new Thickness(5, 0, 5, 10),
+                BackgroundColor = Color.Transparent
+            };
+            var btnContinuar = new Button
+            {
+                Text = "Continuar",
+                TextColor = Color.White,
+                TextTransform = TextTransform.None,
+                Padding = new Thickness(5, 0, 5, 0),
+                FontSize = 14,
+                BackgroundColor = Color.FromRgb(238, 66, 56),
+                StyleClass = new List<string> { "Link" },
+                HorizontalOptions = LayoutOptions.FillAndExpand
+            };
+            Grid.SetRow(btnContinuar, 0);
+            Grid.SetColumn(btnContinuar, 1);
+#pragma warning disable CS0618
+            btnContinuar.BorderRadius = 40;
+#pragma warning restore CS0618
+            btnContinuar.Clicked += Button_OnContinuarClicked;
+            seccionContinuar.Children.Add(btnContinuar);
+
+            // Contenido principal
+            var contenido = new StackLayout
+            {
+                BackgroundColor = Color.Azure
+            };
+            AbsoluteLayout.SetLayoutBounds(contenido, new Rectangle(0, 0, 1, 1));
+            AbsoluteLayout.SetLayoutFlags(contenido, AbsoluteLayoutFlags.All);
+            contenido.Children.Add(encabezado);
+            contenido.Children.Add(seccionPacientes);
+            contenido.Children.Add(seccionMedico);
+            contenido.Children.Add(seccionFecha);
+            contenido.Children.Add(seccionHorarios);
+            contenido.Children.Add(seccionRangos);
+            contenido.Children.Add(seccionContinuar);
+
+            // Cargando
+            activityIndicator = new ActivityIndicator
+            {
+                Margin = new Thickness(0, 50, 0, 0),
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.Center,
+                Color = Color.Black,
+                WidthRequest = 30,
+                HeightRequest = 30
+            };
+            lblLoadingText = new Label
+            {
+                TextColor = Color.Black,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.Center,
+                VerticalTextAlignment = TextAlignment.Center,
+                Text = "Cargando..."
+            };
+            var cajaCargando = new StackLayout
+            {
+                Orientation = StackOrientation.Vertical,
+                HeightRequest = 150,
+                WidthRequest = 200,
+                BackgroundColor = Color.Transparent
+            };
+            cajaCargando.Children.Add(activityIndicator);
+            cajaCargando.Children.Add(lblLoadingText);
+            var centroCargando = new StackLayout
+            {
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.Center
+            };
+            centroCargando.Children.Add(cajaCargando);
+
+            popupLoadingView = new ContentView
+            {
+                BackgroundColor = Color.FromRgba(128, 128, 128, 192),
+                Padding = new Thickness(10, 0),
+                IsVisible = false,
+                Content = centroCargando
+            };
+            AbsoluteLayout.SetLayoutBounds(popupLoadingView, new Rectangle(0, 0, 1, 1));
+            AbsoluteLayout.SetLayoutFlags(popupLoadingView, AbsoluteLayoutFlags.All);
+
+            var raiz = new AbsoluteLayout
+            {
+                Padding = new Thickness(0),
+                HorizontalOptions = LayoutOptions.FillAndExpand,
+                VerticalOptions = LayoutOptions.FillAndExpand
+            };
+            raiz.Children.Add(contenido);
+            raiz.Children.Add(popupLoadingView);
+
+            Content = raiz;
+        }
+
+        private static Button CrearMarcaLeyenda(Color color)
+        {
+            return new Button
+            {
+                WidthRequest = 20,
+                HeightRequest = 20,
+                CornerRadius = 10,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.Center,
+                BackgroundColor = color
+            };
+        }
+
+        private static void AgregarLeyenda(Grid grid, View vista, int columna)
+        {
+            Grid.SetRow(vista, 0);
+            Grid.SetColumn(vista, columna);
+            grid.Children.Add(vista);
+        }
+
         protected override async void OnAppearing()
         {
             base.OnAppearing();
             dobleclick = false;
             VwCwPersonaParentescoEnvio consulta = new VwCwPersonaParentescoEnvio();
 
-            if (App.filtroHorarioMedico.validad == null)
+            if (App.filtroHorarioMedicoSeleccion.validad == null)
             {
                 listarParientes = new List<VwCwPersonaParentescoJson>();
                 listaEventos = new CalendarListResource();
@@ -74,9 +416,10 @@ namespace AppPaciente.CyleTro
                     consulta.atributoListNotIn = "tipoparentesco";
                     listarParientes = await cwPersonaParentescoServiceImpl.listar(consulta);
                     listadoPaciente.ItemsSource = listarParientes;
-                    currentItem = listarParientes.Skip(0).FirstOrDefault();
+                    Position = Math.Max(0, listarParientes.FindIndex(x => x.persona == App.filtroHorarioMedico.perReserva));
+                    currentItem = listarParientes.Skip(Position).FirstOrDefault();
                     OnPropertyChanged("CurrentItem");  // If not two way binding, we have to raise an event.
-                    Position = 0;
+                    listadoPaciente.Position = Position;
                     OnPropertyChanged(nameof(Position));  // If not two way binding, we have to raise an event.
                     UpdateLabels();
                     if (listarParientes != null)
@@ -97,7 +440,7 @@ namespace AppPaciente.CyleTro
         private async void cargaInicialPaciente()
         {
             VwCwPersonaParentescoEnvio consulta = new VwCwPersonaParentescoEnvio();
-            consulta.personapariente = App.usuarioActivo.persona;
+            consulta.personapariente = App.personoLogiadoActivo.persona;
             consulta.estadoParentesco = "A";
             consulta.atributoListNotIn = "tipoparentesco";
             listarParientes = await cwPersonaParentescoServiceImpl.listar(consulta);
@@ -245,6 +588,7 @@ namespace AppPaciente.CyleTro
                 }
                 fechaTemporal = fechaTemporal.AddDays(1);
             }
+            if (fechaTemporal.DayOfWeek != DayOfWeek.Sunday) listaHorarios.Add(horarioMedico);
             return listaHorarios;
         }
         public async Task<List<VwHorarioMedicoJson>> generarHorario()
@@ -315,6 +659,7 @@ namespace AppPaciente.CyleTro
                 {
                     var commandParameter = ((Button)sender).CommandParameter;
                     var command = commandParameter.ToString();
+                    var evento = listaEventos.events.First(x => x.fechaCompleto == command);
                     DateTime fecha = DateTime.ParseExact(command, "yyyy-MM-dd HH:mm:ss tt", CultureInfo.InvariantCulture);
                     string fechaCopia = fecha.ToString("yyyy-MM-dd");//2020-07-01
                     string horaCopia = fecha.ToString("hh:mm tt");//09:15 am
@@ -322,22 +667,25 @@ namespace AppPaciente.CyleTro
                     App.filtroHorarioMedicoSeleccion.string3 = command;
                     App.filtroHorarioMedicoSeleccion.fechaInicio = command;
                     App.filtroHorarioMedicoSeleccion.fechaBusqueda = command;
+                    App.filtroHorarioMedicoSeleccion.horaFin = evento.end;
+                    App.filtroHorarioMedicoSeleccion.descripcionConsultorio = evento.description;
+                    App.filtroHorarioMedicoSeleccion.sucursalOpt = App.filtroHorarioMedico.sucursal;
                     //datos temporal guardado en la selección MEDICO
                     App.filtroHorarioMedicoSeleccion.medico = this.temporalSeleccion.medico;
                     App.filtroHorarioMedicoSeleccion.idEspecialidad = this.temporalSeleccion.idEspecialidad;
-                    App.filtroHorarioMedicoSeleccion.idHorario = this.temporalSeleccion.idHorario;
-                    App.filtroHorarioMedicoSeleccion.tiempoPromedioAtencion = this.temporalSeleccion.tiempoPromedioAtencion;
-                    App.filtroHorarioMedicoSeleccion.idServicio = this.temporalSeleccion.idServicio;
+                    App.filtroHorarioMedicoSeleccion.idHorario = evento.data.idHorario;
+                    App.filtroHorarioMedicoSeleccion.tiempoPromedioAtencion = evento.data.tiempoPromedioAtencion;
+                    App.filtroHorarioMedicoSeleccion.idServicio = evento.data.idServicio;
                     //datos carrusel PACIENTE
                     App.filtroHorarioMedicoSeleccion.pacienteId = this.temporalSeleccion.pacienteId;
-                    App.filtroHorarioMedicoSeleccion.perReserva = App.personoLogiadoActivo.persona;
+                    App.filtroHorarioMedicoSeleccion.perReserva = this.temporalSeleccion.pacienteId;
                     App.filtroHorarioMedicoSeleccion.perTipoParentesco = this.temporalSeleccion.tipoPaciente;
-                    App.filtroHorarioMedicoSeleccion.perTipoParentesco = this.temporalSeleccion.perTipoParentesco;
                     App.filtroHorarioMedicoSeleccion.tcCIFlag = "S";//paciene la consulta lo soportará con  su tarjeta
                     App.filtroHorarioMedicoSeleccion.tcTCFlag = "S";//paciene la consulta lo soportará con  su seguro
 
                     App.filtroHorarioMedicoSeleccion.nombreCompleto = this.temporalSeleccion.nombreCompleto;
                     App.filtroHorarioMedicoSeleccion.imgBase64 = this.temporalSeleccion.imgBase64;
+                    App.img64Global = this.temporalSeleccion.imgBase64;
                     App.filtroHorarioMedicoSeleccion.validad = "S";
                     App.filtroHorarioMedicoSeleccion.nombreEspecialidad = this.temporalSeleccion.nombreEspecialidad;
                     App.filtroHorarioMedicoSeleccion.nombres = this.temporalSeleccion.nombres;
@@ -490,6 +838,233 @@ namespace AppPaciente.CyleTro
             {
                 dobleclick = false;
             }
+        }
+
+        async void Handle_Clicked_Horario(object sender, EventArgs e)
+        {
+            Button control = (Button)sender;
+            Button row = (Button)sender;
+            VwHorarioMedicoJson objCandidate = new VwHorarioMedicoJson();
+            VwHorarioMedicoJson objCandidate2 = (VwHorarioMedicoJson)control.BindingContext;
+            var valorMes = DateTime.Now;
+            var variable = valorMes.ToString("yyyy-MM-dd");
+
+            if (control.CommandParameter != null && control.CommandParameter != "")
+            {
+                var mes = control.CommandParameter;
+
+                var rangosDia = new List<VwHorarioMedicoJson>();
+                rangosDia = await generarHorarioReal(mes.ToString());
+                listadoHorarios.ItemsSource = rangosDia;
+
+
+
+                popupLoadingView.IsVisible = true;
+                activityIndicator.IsRunning = true;
+
+                var horariosTemplate1_ = new StackLayout();
+                var horariosTemplate2_ = new StackLayout();
+                var horariosTemplate3_ = new StackLayout();
+                var horariosTemplate_ = new StackLayout
+                {
+                    Padding = new Thickness(0, 1, 0, 1),
+                    BackgroundColor = Color.White,
+
+
+                };
+
+                Grid grid = new Grid();
+
+                var rangosTiempo = new List<VwHorarioMedicoJson>();
+                var objHoras = new VwHorarioMedicoJson();
+
+                string selecTurno = "10:00 am";
+                rangosTiempo = await generarHorarioHoras(selecTurno, mes.ToString());
+
+                popupLoadingView.IsVisible = false;
+                activityIndicator.IsRunning = false;
+
+
+                listadoRangos.ItemsSource = rangosTiempo;
+
+            }
+
+
+
+        }
+
+
+
+        DataTemplate CrearPlantillaPaciente()
+        {
+            object convertidor;
+            if (!Resources.TryGetValue("Base64ToImageConverter", out convertidor) && Application.Current != null)
+            {
+                Application.Current.Resources.TryGetValue("Base64ToImageConverter", out convertidor);
+            }
+
+            return new DataTemplate(() =>
+            {
+                var contenedor = new StackLayout();
+
+                var estadoActual = new VisualState { Name = "CurrentItem" };
+                estadoActual.Setters.Add(new Setter { Property = VisualElement.TranslationYProperty, Value = -10d });
+
+                var estadoAnterior = new VisualState { Name = "PreviousItem" };
+                estadoAnterior.Setters.Add(new Setter { Property = VisualElement.OpacityProperty, Value = 0.25 });
+
+                var estadoSiguiente = new VisualState { Name = "NextItem" };
+                estadoSiguiente.Setters.Add(new Setter { Property = VisualElement.OpacityProperty, Value = 0.25 });
+
+                var grupoEstados = new VisualStateGroup { Name = "CommonStates" };
+                grupoEstados.States.Add(estadoActual);
+                grupoEstados.States.Add(estadoAnterior);
+                grupoEstados.States.Add(estadoSiguiente);
+                VisualStateManager.GetVisualStateGroups(contenedor).Add(grupoEstados);
+
+                var marco = new Frame
+                {
+                    BorderColor = Color.Gray,
+                    Margin = new Thickness(8),
+                    HasShadow = true,
+                    HeightRequest = 100,
+                    CornerRadius = 20,
+                    IsClippedToBounds = true,
+                    OutlineColor = Color.Silver,
+                    VerticalOptions = LayoutOptions.CenterAndExpand
+                };
+
+                var toqueMarco = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
+                toqueMarco.Tapped += OnFrameTapped;
+                marco.GestureRecognizers.Add(toqueMarco);
+
+                var datosPaciente = new StackLayout();
+                Grid.SetRow(datosPaciente, 0);
+                Grid.SetColumn(datosPaciente, 0);
+                Grid.SetRowSpan(datosPaciente, 3);
+
+                var imgPaciente = new Image { HeightRequest = 70 };
+                imgPaciente.SetBinding(Image.SourceProperty, new Binding("imgBase64", converter: convertidor as IValueConverter));
+                datosPaciente.Children.Add(imgPaciente);
+
+                var lblNombre = new Label
+                {
+                    FontSize = 9,
+                    FontAttributes = FontAttributes.Bold,
+                    HorizontalTextAlignment = TextAlignment.Center
+                };
+                lblNombre.SetBinding(Label.TextProperty, "nombreCompleto");
+                datosPaciente.Children.Add(lblNombre);
+
+                marco.Content = datosPaciente;
+                contenedor.Children.Add(marco);
+
+                return contenedor;
+            });
+        }
+
+        private DataTemplate CrearPlantillaRango()
+        {
+            return new DataTemplate(() =>
+            {
+                var grid = new Grid();
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+                grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
+                grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
+
+                grid.Children.Add(CrearCeldaDia(1, 0, 0, LayoutOptions.Start));
+                grid.Children.Add(CrearCeldaDia(5, 1, 0, LayoutOptions.Start));
+                grid.Children.Add(CrearCeldaDia(2, 0, 1, LayoutOptions.Center));
+                grid.Children.Add(CrearCeldaDia(6, 1, 1, LayoutOptions.Center));
+                grid.Children.Add(CrearCeldaDia(3, 0, 2, LayoutOptions.Center));
+                grid.Children.Add(CrearCeldaDia(7, 1, 2, LayoutOptions.Center));
+                grid.Children.Add(CrearCeldaDia(4, 0, 3, LayoutOptions.Center));
+                grid.Children.Add(CrearCeldaDia(8, 1, 3, LayoutOptions.Center));
+
+                var contenido = new StackLayout();
+                contenido.Children.Add(grid);
+
+                var marco = new Frame
+                {
+                    BorderColor = Color.Gray,
+                    Margin = new Thickness(1),
+                    HasShadow = true,
+                    HeightRequest = 80,
+                    CornerRadius = 20,
+                    IsClippedToBounds = false,
+                    OutlineColor = Color.Silver,
+                    VerticalOptions = LayoutOptions.CenterAndExpand,
+                    Content = contenido
+                };
+
+                var raiz = new StackLayout();
+                raiz.Children.Add(marco);
+                return raiz;
+            });
+        }
+
+        private StackLayout CrearCeldaDia(int dia, int fila, int columna, LayoutOptions alineacion)
+        {
+            var boton = new Button
+            {
+                HeightRequest = 35,
+                CornerRadius = 20,
+                VerticalOptions = LayoutOptions.Center,
+                HorizontalOptions = LayoutOptions.Center,
+                FontSize = 9,
+                BorderWidth = 1
+            };
+            boton.SetBinding(Button.TextProperty, "bloSemanaTxtDia" + dia);
+            boton.SetBinding(Button.TextColorProperty, "bloSemanaTextoColorDia" + dia);
+            boton.SetBinding(Button.BorderColorProperty, "bloSemanaBorderDia" + dia);
+            boton.SetBinding(VisualElement.BackgroundColorProperty, "bloSemanaColorDia" + dia);
+            boton.SetBinding(Button.CommandParameterProperty, "bloSemanaFecha" + dia);
+            boton.SetBinding(Element.AutomationIdProperty, "bloSemanaFecha" + dia);
+            boton.Clicked += Button_OnRangoClicked;
+            boton.SetBinding(VisualElement.IsEnabledProperty, "bloSemanaEstadoDia" + dia);
+
+            var celda = new StackLayout
+            {
+                HorizontalOptions = alineacion,
+                VerticalOptions = alineacion
+            };
+            Grid.SetRow(celda, fila);
+            Grid.SetColumn(celda, columna);
+            celda.Children.Add(boton);
+            return celda;
+        }
+
+        private View CrearPlantillaHorario()
+        {
+            var grid = new Grid();
+            grid.RowDefinitions.Add(new RowDefinition { Height = new GridLength(10) });
+            grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Star });
+            var mes = new Label { FontSize = 9, LineBreakMode = LineBreakMode.MiddleTruncation };
+            mes.SetBinding(Label.TextProperty, "nombreMes");
+            grid.Children.Add(new StackLayout { HorizontalOptions = LayoutOptions.Start, VerticalOptions = LayoutOptions.Start, Children = { mes } }, 0, 6, 0, 1);
+            for (int dia = 1; dia <= 7; dia++)
+            {
+                grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+                var texto = new Label { FontSize = 9, HorizontalTextAlignment = TextAlignment.Center, LineBreakMode = LineBreakMode.MiddleTruncation };
+                texto.SetBinding(Label.TextProperty, "bloSemanaTxtDia" + dia);
+                var boton = new Button { FontSize = 9, CornerRadius = 20, WidthRequest = 35, HeightRequest = 35, BorderWidth = 1, VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center, FontAttributes = dia > 4 ? FontAttributes.Bold : FontAttributes.None };
+                boton.SetBinding(Button.TextProperty, "bloSemanaDia" + dia);
+                boton.SetBinding(Button.TextColorProperty, "bloSemanaTextoColorDia" + dia);
+                boton.SetBinding(Button.BorderColorProperty, "bloSemanaBorderDia" + dia);
+                boton.SetBinding(VisualElement.BackgroundColorProperty, "bloSemanaColorDia" + dia);
+                boton.SetBinding(Button.CommandParameterProperty, "bloSemanaFecha" + dia);
+                boton.SetBinding(Element.AutomationIdProperty, "bloSemanaFecha" + dia);
+                boton.Clicked += Handle_Clicked_Horario;
+                grid.Children.Add(new StackLayout { VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center, Children = { texto, boton } }, dia - 1, 1);
+            }
+            var toque = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
+            toque.Tapped += OnFrameTapped;
+            var marco = new Frame { BorderColor = Color.Gray, Margin = new Thickness(1), HasShadow = true, HeightRequest = 80, CornerRadius = 20, IsClippedToBounds = false, OutlineColor = Color.Silver, VerticalOptions = LayoutOptions.CenterAndExpand, Content = new StackLayout { Children = { grid } } };
+            marco.GestureRecognizers.Add(toque);
+            return new StackLayout { Spacing = 30, Children = { new StackLayout { Children = { marco } } } };
         }
     }
 }

@@ -225,7 +225,7 @@ namespace AppPaciente.CyleTro
                     }
                 }
 
-                this.Navigation.PushAsync(new SeleccionarCita());
+                this.Navigation.PushAsync(new CitaGenerarPaciente());
                 medicoActual02 = new VwHorarioMedicoJson();
             }
             else 
@@ -249,7 +249,7 @@ namespace AppPaciente.CyleTro
                     App.filtroHorarioMedico.idEspecialidad = screenMedico.idEspecialidad;
                     App.filtroHorarioMedico.medico = screenMedico.medico;
                     dobleclick = true;
-                    this.Navigation.PushAsync(new SeleccionarCita());
+                    this.Navigation.PushAsync(new CitaGenerarPaciente());
                 }
                 else
                 {
@@ -393,7 +393,7 @@ namespace AppPaciente.CyleTro
                 this.alertDialogService.ShowDialogAsync("Información", "Debe seleccionar su médico", "Cerrar");
                 return;
             }
-            this.Navigation.PushAsync(new SeleccionarCita());
+            this.Navigation.PushAsync(new CitaGenerarPaciente());
 
         }
 

@@ -474,7 +474,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 					}
 				}
 
-				Navigation.PushAsync(new SeleccionarCita());
+				Navigation.PushAsync(new AppPaciente.CyleTro.CitaGenerarPaciente());
 				medicoActual02 = new VwHorarioMedicoJson();
 			}
 			else

@@ -861,7 +861,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
                     {
                         App.filtroHorarioMedico.idEspecialidad = App.filtroHorarioMedFavorSeleccion.idEspecialidad;
                         App.filtroHorarioMedico.medico = App.filtroHorarioMedFavorSeleccion.medico;
-                        await Navigation.PushAsync(new SeleccionarCita());
+                        await Navigation.PushAsync(new AppPaciente.CyleTro.CitaGenerarPaciente());
                         return;
                     }
 
