@@ -220,7 +220,7 @@ namespace ClinicaApi
             var p = d.Persona(Num(o["persona"])) ?? d.PersonaDoc(Txt(o["documento"]));
             if (p == null)
             {
-                p = new Persona { persona = d.personas.Max(x => x.persona) + 1, documento = Txt(o["documento"]), tipoDocumento = Txt(o["tipoDocumento"]) ?? "D", esEmpleado = "N" };
+                p = new Persona { persona = d.personas.Max(x => x.persona) + 1, documento = Txt(o["documento"]), tipoDocumento = Txt(o["tipoDocumento"]) ?? "D" };
                 d.personas.Add(p);
             }
             Aplicar(p, o);
@@ -252,8 +252,7 @@ namespace ClinicaApi
             p.nombres, apellidopaterno = p.apellidoPaterno ?? "", apellidomaterno = p.apellidoMaterno ?? "", nombrecompleto = Datos.Nombre(p),
             sexo = p.sexo ?? "", estadoCivil = p.estadoCivil ?? "", celular = p.celular ?? "", correoElectronico = p.correo ?? "",
             p.fechaNacimiento, rutaFirma = p.fechaNacimiento, string1 = p.fechaNacimiento, p.pais, p.departamento, p.provincia,
-            sunatubigeo = p.distrito, codigoPostal = p.distrito ?? "", p.direccion, esEmpleado = p.esEmpleado ?? "N", esPaciente = p.hc ? "S" : "N",
-            p.imgBase64, estado = "A", accion = "OK"
+            sunatubigeo = p.distrito, codigoPostal = p.distrito ?? "", p.direccion, esEmpleado = p.esEmpleado ?? "N", p.imgBase64
         });
 
         // Relatives
@@ -275,8 +274,7 @@ namespace ClinicaApi
                         txtPais = d.paises.Find(u => u.codigo == p.pais)?.nombre ?? "",
                         txtDepartamento = d.departamentos.Find(u => u.padre == p.pais && u.codigo == p.departamento)?.nombre ?? "",
                         txtProvincia = d.provincias.Find(u => u.padre == p.departamento && u.codigo == p.provincia)?.nombre ?? "",
-                        txtDistrito = d.distritos.Find(u => u.codigo == p.distrito)?.nombre ?? "",
-                        generarusuario = d.Usuario(p.documento) != null ? "S" : "N", estadoPersona = x.estado
+                        txtDistrito = d.distritos.Find(u => u.codigo == p.distrito)?.nombre ?? ""
                     };
                 });
         }
@@ -325,9 +323,8 @@ namespace ClinicaApi
                     var fav = d.Favorito(per, m.id, e, vir, suc);
                     r.Add(new
                     {
-                        medico = m.id, idEspecialidad = e, nombreEspecialidad = d.NombreEsp(e), sucursal = suc, indicadorVirtual = vir, nombreCompleto = Datos.Nombre(m),
-                        labelMedico = "Dr(a). " + Datos.Nombre(m), visibleFechaHor = t.h != null, idHorario = t.h?.idHorario ?? 0, idServicio = t.h?.idServicio ?? 0,
-                        tiempoPromedioAtencion = t.h?.minutos.ToString(),
+                        medico = m.id, idEspecialidad = e, nombreEspecialidad = d.NombreEsp(e), nombreCompleto = Datos.Nombre(m),
+                        labelMedico = "Dr(a). " + Datos.Nombre(m), visibleFechaHor = t.h != null,
                         labelFechaProximaHor = t.h != null ? "Próxima fecha: " + t.t.ToString("dddd dd/MM HH:mm", Es) : "Sin horarios disponibles",
                         disponibleDesc = t.h != null ? "Disponible" : "El médico no tiene horarios disponibles.",
                         boolMedFav = fav?.estado == "A", idCita = fav?.estado == "A" ? fav.idMedicoFavorito : 0
@@ -347,13 +344,11 @@ namespace ClinicaApi
                     fecha = x.t.ToString("yyyy-MM-dd"), title = x.t.ToString("HH:mm"), starTime = x.t.ToString("hh:mm tt", Inv),
                     fechaCompleto = x.t.ToString("yyyy-MM-dd HH:mm:ss tt", Inv), start = x.t.ToString("yyyy-MM-dd HH:mm:ss"),
                     end = x.t.AddMinutes(x.h.minutos).ToString("yyyy-MM-dd HH:mm:ss"), styleClass = x.libre ? "estiloDisponible" : "estiloOcupado",
-                    estado = x.libre, description = "Consultorio " + x.h.consultorio, sucursal = int.Parse(x.h.sucursal),
                     data = new
                     {
                         nombreCompleto = Datos.Nombre(d.Medico(x.h.medico)), nombreEspecialidad = d.NombreEsp(x.h.especialidad),
-                        string1 = "Consultorio " + x.h.consultorio, string2 = d.Favorito(c.Yo, x.h.medico, x.h.especialidad, x.h.@virtual, x.h.sucursal)?.estado == "A" ? "favoritoMedico.png" : "medicosFavoritosOff.png",
-                        medico = x.h.medico, idEspecialidad = x.h.especialidad, x.h.idHorario, x.h.idServicio, tiempoPromedioAtencion = x.h.minutos.ToString(),
-                        sucursal = x.h.sucursal, indicadorVirtual = x.h.@virtual
+                        string2 = d.Favorito(c.Yo, x.h.medico, x.h.especialidad, x.h.@virtual, x.h.sucursal)?.estado == "A" ? "favoritoMedico.png" : "medicosFavoritosOff.png",
+                        medico = x.h.medico, idEspecialidad = x.h.especialidad, x.h.idHorario, x.h.idServicio, tiempoPromedioAtencion = x.h.minutos.ToString()
                     }
                 });
             return new { events = eventos.ToList() };
@@ -421,7 +416,7 @@ namespace ClinicaApi
         }
 
         public static object Asegurado(Ctx c) => c.D.seguros.Where(s => s.codigoIafas == c.S("codPaciente") && s.asegurados.Contains(c.S("nroDocumento")))
-            .Select(s => new { s.coPagoFijo, coPagoVariable = "0.00", noPaciente = c.S("nomPaciente"), noContratante = s.nombre, coTiMoneda = "PEN", cuentaSeguro = s.codigoIafas });
+            .Select(s => new { s.coPagoFijo, noPaciente = c.S("nomPaciente"), noContratante = s.nombre });
 
         public static object MisCitas(Ctx c)
         {
@@ -505,7 +500,7 @@ namespace ClinicaApi
         {
             var fuera = (c.B["listStringNotIn"] as JsonArray)?.Select(Txt).ToList() ?? new List<string>();
             return (c.D.tablas.GetValueOrDefault(c.S("codigoTabla") ?? "") ?? new List<Item>()).Where(x => !fuera.Contains(x.codigo))
-                .Select(x => new { x.codigo, nombreMaestroDet = x.nombre, descripcion = x.nombre, codigoTabla = c.S("codigoTabla") });
+                .Select(x => new { x.codigo, nombreMaestroDet = x.nombre, descripcion = x.nombre });
         }
 
         public static object EspSucursal(Ctx c) => c.D.medicos.Where(m => m.sucursales.Contains(c.R("sucursal"))).SelectMany(m => m.especialidades).Distinct()
