@@ -63,7 +63,7 @@ namespace FormsHost
         {
             var partes = (command ?? "").Trim().Split(' ', 2);
             string verbo = partes[0].ToLowerInvariant(), resto = partes.Length > 1 ? partes[1].Trim() : "", nota = "";
-            if (verbo == "quit") { Dispose(); return ""; }
+            if (verbo == "quit" || cerrado) { Dispose(); return ""; }
             try
             {
                 if (verbo == "wait")
@@ -208,6 +208,7 @@ namespace FormsHost
                 var items = Lista(e is ListView lv ? lv.ItemsSource : ((ItemsView)e).ItemsSource);
                 var marca = e is CarouselView cv ? cv.CurrentItem : (e as ListView)?.SelectedItem ?? (e as SelectableItemsView)?.SelectedItem;
                 res.Add($"{n ?? e.GetType().Name}: {items.Count} items");
+                if (items.Count == 0 && e is ItemsView { EmptyView: string vacio }) res.Add("  " + vacio);
                 for (int i = 0; i < items.Count; i++)
                 {
                     var sub = new List<string>();
@@ -351,7 +352,7 @@ namespace FormsHost
         public void Dispose()
         {
             if (cerrado) return;
-            if (app != null) { ui.Send(_ => app.SendSleep(), null); EsperarCalma(); }
+            if (app != null) { ui.Post(_ => app.SendSleep(), null); EsperarCalma(); }
             cerrado = true;
             MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName);
             MessagingCenter.Unsubscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName);
