@@ -9,6 +9,8 @@ namespace Rg.Plugins.Popup.Pages
     {
         protected virtual bool OnBackgroundClicked() => true;
 
+        protected override bool OnBackButtonPressed() => false;
+
         public bool SendBackgroundClick() => OnBackgroundClicked();
     }
 }
