@@ -164,6 +164,8 @@ namespace AppPaciente
             }
             catch (Exception ex)
             {
+                popupLoadingView.IsVisible = false;
+                activityIndicator.IsRunning = false;
             }
         }
 

@@ -6,7 +6,7 @@ using Xamarin.Forms.Xaml;
 
 namespace AppPaciente.Clinica_Views.AlertDialogService
 {
-    [XamlCompilation(options: XamlCompilationOptions.Compile)]
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class popUpDouble : PopupPage
     {
         readonly Func<bool, Task> callback;

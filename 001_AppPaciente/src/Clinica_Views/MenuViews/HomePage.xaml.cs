@@ -41,6 +41,8 @@ namespace AppPaciente.Clinica_Views.MenuViews
             appValidar = new BaseAppValidar();
 
             miscelanioVariosServiceImpl = new MiscelanioVariosServiceImpl();
+            personamastServiceImpl = new PersonamastServiceImpl();
+            tablaMiscelaniosServiceImpl = new TablaMiscelaniosServiceImpl();
             alertDialogService = DependencyService.Get<IAlertDialogService>();
             App.entidadFiltrosAux = new EntidadFiltros();
         }
