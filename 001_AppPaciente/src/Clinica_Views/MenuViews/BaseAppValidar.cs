@@ -11,7 +11,7 @@ namespace AppPaciente.Clinica_Views.MenuViews
     // Compares this app's version with the one the backend publishes (parameter VERSIONAPP).
     public class BaseAppValidar
     {
-        public const string versionApp = "1.0.0";
+        public const string versionApp = "1.0";
 
         public async Task<bool> VerificarActualizacion()
         {
