@@ -21,7 +21,7 @@ namespace AppPaciente
 
             double dValue;
 
-            double.TryParse(Value, out dValue);
+            double.TryParse(Value, NumberStyles.Any, CultureInfo.InvariantCulture, out dValue);
 
             if (double.IsNaN(dValue) || double.IsInfinity(dValue))
             {

@@ -10,6 +10,7 @@ using System.Text.Json.Serialization;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 
+[assembly: Dependency(typeof(AppPaciente.Core.Clinica_Business.Service.Impl.CitaMedicaServiceImpl))]
 namespace AppPaciente.Core.Clinica_Business.Service.Impl
 {
     public class CitaMedicaServiceImpl : CitaMedicaService, IDisposable
@@ -520,7 +521,7 @@ namespace AppPaciente.Core.Clinica_Business.Service.Impl
         public async Task<PacienteSitesDTO> obtenerPagoConSeguro(PacienteSites objEnt)
         {
             List<PacienteSitesDTO> listadoEspecialidades = new List<PacienteSitesDTO>();
-            PacienteSitesDTO EntidadSitted = new PacienteSitesDTO();
+            PacienteSitesDTO EntidadSitted = null;
             string url = Constants.urlclinicacitas + "/sitessalud/consultasegurado/consulta/lista";
             var uri = new Uri(string.Format(url, string.Empty));
             var contentBody = JsonConvert.SerializeObject(objEnt);//PacienteSites

@@ -1,0 +1,4 @@
+namespace AppPaciente.Core.Clinica_Persistence.Domain
+{
+    public class AliasIncripcionJson { }
+}

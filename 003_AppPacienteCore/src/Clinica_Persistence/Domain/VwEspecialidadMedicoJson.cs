@@ -1,0 +1,7 @@
+namespace AppPaciente.Core.Clinica_Persistence.Domain
+{
+    public class VwEspecialidadMedicoJson
+    {
+        public int idEspecialidad { get; set; }
+    }
+}
