@@ -471,7 +471,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
                                 "Información",
                                 "Se contactarán con ud. en un plazo de 48 horas.",
                                 "CERRAR");
-                            filtro.personaReservo = (String)App.entidadFiltrosAux.persona;
+                            filtro.personaReservo = App.entidadFiltrosAux.persona;
                             filtro.accion = "OK";
                             popupLoadingView.IsVisible = true;
                             activityIndicator.IsRunning = true;
@@ -652,7 +652,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
                                         "Información",
                                         "Se contactarán con ud. en un plazo de 48 horas.",
                                         "CERRAR");
-                                    filtro.personaReservo = (String)App.entidadFiltrosAux.persona;
+                                    filtro.personaReservo = App.entidadFiltrosAux.persona;
                                     filtro.accion = "OK";
                                     popupLoadingView.IsVisible = true;
                                     activityIndicator.IsRunning = true;
@@ -731,7 +731,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
                                     "Información",
                                     "Se contactarán con ud. en un plazo de 48 horas.",
                                     "CERRAR");
-                                filtro.personaReservo = (String)App.entidadFiltrosAux.persona;
+                                filtro.personaReservo = App.entidadFiltrosAux.persona;
                                 filtro.accion = "OK";
                                 popupLoadingView.IsVisible = true;
                                 activityIndicator.IsRunning = true;
@@ -956,7 +956,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
                                     "Información",
                                     "Se contactarán con ud. en un plazo de 48 horas.",
                                     "CERRAR");
-                                filtro.personaReservo = (String)App.entidadFiltrosAux.persona;
+                                filtro.personaReservo = App.entidadFiltrosAux.persona;
                                 filtro.accion = "OK";
                                 popupLoadingView.IsVisible = true;
                                 activityIndicator.IsRunning = true;

@@ -9,7 +9,7 @@ namespace AppPaciente.Visa.Views
             InitializeComponent();
 
             // CreditCardPage is not in the TabBar, so navigating to it needs this route.
-            Routing.RegisterRoute("CreditCardPage", typeof(CreditCardPage));
+            Routing.RegisterRoute("CreditCardPage", typeof(Pridevel.Views.FormCreditCard));
         }
     }
 }
