@@ -22,7 +22,7 @@ Server.Start(i >= 0 ? args[i + 1] : "http://127.0.0.1:5080").WaitForShutdown();
 
 namespace ClinicaApi
 {
-    public static class Server
+    public static partial class Server
     {
         // The route table: verb, path under /api, handler.
         static readonly (string verbo, string ruta, Func<Ctx, object> f)[] Rutas =
@@ -69,6 +69,12 @@ namespace ClinicaApi
             ("POST", "/ubigeo/departamento", Api.Departamentos),
             ("POST", "/ubigeo/provincia", Api.Provincias),
             ("POST", "/ubigeo/distrito", Api.Distritos),
+            // account jobs
+
+            // booking jobs
+
+            // my appointments
+
         };
         // Called without a token: before login (account creation uses ubigeo and the misc tables too) and the payment record.
         static readonly string[] Libres = { "/login/", "/salud/persona/buscar", "/pago/transaccion/appvisa", "/ubigeo/", "/miscelaneos/" };
@@ -78,6 +84,9 @@ namespace ClinicaApi
             PropertyNamingPolicy = null, DefaultIgnoreCondition = JsonIgnoreCondition.WhenWritingNull, IncludeFields = true,
             Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping
         };
+
+        // The card gateway's routes (Pasarela.cs), outside /api.
+        static partial void MapPasarela(WebApplication app, Datos d);
 
         public static WebApplication Start(string urls = "http://127.0.0.1:5080", string dataFile = null)
         {
@@ -113,6 +122,7 @@ namespace ClinicaApi
                     lock (d) res = JsonSerializer.Serialize(r.f(c), Json);
                     return Results.Content(res, "application/json; charset=utf-8");
                 });
+            MapPasarela(app, d);
             app.Start();
             return app;
         }
