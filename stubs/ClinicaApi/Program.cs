@@ -55,20 +55,20 @@ namespace ClinicaApi
             ("GET", "/salud/agendarcita/enviarPrimerCorreo/{persona}", Api.PrimerCorreo),
             ("GET", "/ispring/parametros/buscar/{codigo}/{compania}/{aplicacion}", Api.Parametro),
             ("POST", "/pago/transaccion/appvisa", Api.PagoVisa),
-            ("GET", "/pagovisa/correo/{idCita}", Api.CorreoPago),
-            ("POST", "/miscelaneos/mensaje/retorno", c => Api.Msj(c.D, c.S("codigotabla"), c.S("codigoelemento"))),
-            ("POST", "/miscelaneos/seguros/listar", c => c.D.seguros.Select(s => new { s.nombre, s.codigoIafas })),
-            ("POST", "/miscelaneos/comprobantes/listar", Api.Comprobantes),
-            ("POST", "/miscelaneos/tablamaestro/listar", Api.TablaMaestro),
-            ("GET", "/especialidad/sucursal/{sucursal}/{n?}", Api.EspSucursal),
-            ("POST", "/especialidad/tarjeta", Api.EspTarjeta),
-            ("POST", "/medicofavorito/listar", Api.FavListar),
-            ("POST", "/medicofavorito/actualizar", Api.FavActualizar),
-            ("POST", "/medicofavorito/crear", Api.FavCrear),
-            ("GET", "/ubigeo/pais", c => c.D.paises.Select(p => new { pais = p.codigo, descripcionCorta = p.nombre, estado = "A" })),
-            ("POST", "/ubigeo/departamento", Api.Departamentos),
-            ("POST", "/ubigeo/provincia", Api.Provincias),
-            ("POST", "/ubigeo/distrito", Api.Distritos),
+            ("GET", "/salud/agendarcita/enviarCorreoCitaPagada/{idCita}", Api.CorreoPago),
+            ("POST", "/salud/mensaje/miscelaneo", c => Api.Msj(c.D, c.S("codigotabla"), c.S("codigoelemento"))),
+            ("POST", "/salud/seguros/listar", c => c.D.seguros.Select(s => new { s.nombre, s.codigoIafas })),
+            ("POST", "/salud/comprobante/listar", Api.Comprobantes),
+            ("POST", "/salud/tablamaestrodetalle/listar", Api.TablaMaestro),
+            ("GET", "/salud/especialidad/sucursal/{sucursal}/{n?}", Api.EspSucursal),
+            ("POST", "/salud/especialidad/listar/especialidad/tarjeta", Api.EspTarjeta),
+            ("POST", "/salud/medicofavorito/listar", Api.FavListar),
+            ("POST", "/salud/medicofavorito/actualizar", Api.FavActualizar),
+            ("POST", "/salud/medicofavorito/crear", Api.FavCrear),
+            ("GET", "/salud/ubigeo/pais", c => c.D.paises.Select(p => new { pais = p.codigo, descripcionCorta = p.nombre, estado = "A" })),
+            ("POST", "/salud/ubigeo/departamento", Api.Departamentos),
+            ("POST", "/salud/ubigeo/provincia", Api.Provincias),
+            ("POST", "/salud/ubigeo/distrito", Api.Distritos),
             // account jobs
 
             // booking jobs
@@ -77,7 +77,7 @@ namespace ClinicaApi
 
         };
         // Called without a token: before login (account creation uses ubigeo and the misc tables too) and the payment record.
-        static readonly string[] Libres = { "/login/", "/salud/persona/buscar", "/pago/transaccion/appvisa", "/ubigeo/", "/miscelaneos/" };
+        static readonly string[] Libres = { "/login/", "/salud/persona/buscar", "/pago/transaccion/appvisa", "/salud/ubigeo/", "/salud/tablamaestrodetalle/" };
 
         public static readonly JsonSerializerOptions Json = new JsonSerializerOptions
         {
