@@ -139,7 +139,7 @@ namespace ClinicaApi
         public string R(string k) => H.Request.RouteValues[k]?.ToString();
     }
 
-    public static class Api
+    public static partial class Api
     {
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture, Es = new CultureInfo("es-PE");
         const string Renovar = "Hemos renovado nuestra app y web de citas, por favor actualice su contraseña";
