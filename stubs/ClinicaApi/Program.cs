@@ -440,7 +440,7 @@ namespace ClinicaApi
             var ahora = DateTime.Now;
             return d.citas.Where(x => (familia.Contains(x.idPaciente) || x.personaReservo == pp) && (pac == 0 || x.idPaciente == pac) && (Vacio(suc) || x.sucursal == suc)
                     && (hc ? x.estado >= 4 || x.fecha < ahora : estados.Contains(x.estado) && x.fecha >= ahora))
-                .OrderBy(x => hc ? -x.fecha.Ticks : x.fecha.Ticks).Select(x => Vista(d, x));
+                .OrderBy(x => hc ? -x.fecha.Ticks : x.fecha.Ticks).Select(x => { var o = Obj(Vista(d, x)); o.Remove("indicadorVirtualDesc"); return o; }); // the list leaves the modality text to the app (REST.md)
         }
 
         public static object Anular(Ctx c)

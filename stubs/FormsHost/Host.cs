@@ -173,7 +173,7 @@ namespace FormsHost
             if (pagina == null) return "(no page)\n";
             foreach (var p in CadenaArriba()) Nombrar(p);
             sb.Append($"== {pagina.Title} ({pagina.GetType().Name}) ==\n");
-            foreach (var t in CadenaArriba().SelectMany(p => p.ToolbarItems)) sb.Append($"[{t.Text}]\n");
+            foreach (var t in CadenaArriba().SelectMany(p => p.ToolbarItems)) sb.Append($"[{(string.IsNullOrEmpty(t.Text) ? (t.IconImageSource as FileImageSource)?.File : t.Text)}]\n");
             var lineas = new List<string>();
             Describir(pagina, lineas);
             foreach (var l in lineas) sb.Append(l).Append('\n');
@@ -317,7 +317,7 @@ namespace FormsHost
             Nombrar(raiz);
             var todos = Visibles(raiz).Concat(raiz == Arriba() ? CadenaArriba().SelectMany(p => p.ToolbarItems) : new ToolbarItem[0]).ToList();
             var objetivo = todos.FirstOrDefault(e => Tocable(e) && (Igual(Nombre(e), clave) || Igual(e.AutomationId, clave)))
-                ?? todos.FirstOrDefault(e => e is Button b && Igual(b.Text, clave) || e is ToolbarItem t && Igual(t.Text, clave));
+                ?? todos.FirstOrDefault(e => e is Button b && Igual(b.Text, clave) || e is ToolbarItem t && (Igual(t.Text, clave) || Igual((t.IconImageSource as FileImageSource)?.File, clave)));
             Label etiqueta = null;
             if (objetivo == null)
                 foreach (var l in todos.OfType<Label>())

@@ -277,7 +277,7 @@ namespace AppPaciente.Miscelaneos
 
                         if (codigoSucursal.Equals("0002"))
                         {
-                            if (value.indicadorVirtualDesc == "Teleconsulta" && value.estadoDocumento != 5)
+                            if (value.indicadorVirtual == 2 && value.estadoDocumento != 5)
                             {
                                 var urlZommCliente = value.urlZommCliente; 
                                 value.variebla5 = "Para consultas o información llamar al 555-0101.\n El link de teleconsulta aparecerá 20 minutos antes de su atención. ";
@@ -324,7 +324,7 @@ namespace AppPaciente.Miscelaneos
 
                         var logo = listarsParientes.Where(x => x.documento.Trim() == listarParientesTemp[i].pacienteDocumento.Trim()) ;
 
-                        value.imgBase64 =logo.FirstOrDefault().imgBase64;
+                        value.imgBase64 =logo.FirstOrDefault()?.imgBase64;
                         value.booleanvaciomostrar = true;
                         listarParientes.Add(value);
                     }
@@ -358,9 +358,6 @@ namespace AppPaciente.Miscelaneos
                 else
 
                 {
-                    VwCitaMedicaJson itemTemp = new VwCitaMedicaJson();
-                    itemTemp.booleanvaciomostrar = false;
-                    listarParientes.Add(itemTemp);
                     listadoPaciente.ItemsSource = listarParientes;
                 }
 
@@ -409,7 +406,7 @@ namespace AppPaciente.Miscelaneos
 
                         if (codigoSucursal.Equals("0002"))
                         {
-                            if (value.indicadorVirtualDesc == "Teleconsulta" && value.estadoDocumento != 5)
+                            if (value.indicadorVirtual == 2 && value.estadoDocumento != 5)
                             {
                                 var urlZommCliente = value.urlZommCliente; 
                                 value.variebla5 = "Para consultas o información llamar al 555-0101.\n El link de teleconsulta aparecerá 20 minutos antes de su atención. ";
@@ -456,7 +453,7 @@ namespace AppPaciente.Miscelaneos
 
                         var logo = listarsParientes.Where(x => x.documento.Trim() == listarParientesTemp[i].pacienteDocumento.Trim()) ;
 
-                        value.imgBase64 =logo.FirstOrDefault().imgBase64;
+                        value.imgBase64 =logo.FirstOrDefault()?.imgBase64;
                         value.booleanvaciomostrar = true;
 
                         listarParientes.Add(value);
@@ -491,9 +488,6 @@ namespace AppPaciente.Miscelaneos
                 else
 
                 {
-                    VwCitaMedicaJson itemTemp = new VwCitaMedicaJson();
-                    itemTemp.booleanvaciomostrar = false;
-                    listarParientes.Add(itemTemp);
                     listadoPaciente.ItemsSource = listarParientes;
                 }
             }
@@ -590,8 +584,8 @@ namespace AppPaciente.Miscelaneos
                     {
                         var mensajeInformativo = await miscelanioVariosServiceImpl.mensajeCliInfoAnulacion();
 
-                        if (!await alertDialogService .ShowDialogConfirmationAsync("Confirmación",
-                            mensajeInformativo.mensaje, "SI", "NO"))
+                        if (await alertDialogService .ShowDialogConfirmationAsync("Confirmación",
+                            mensajeInformativo.mensaje, "NO", "SI"))
                         {
                             var json = JsonConvert.SerializeObject(objFiltroAnularCita);
                             await citaMedicaServiceImpl.anularCitaParentesco(objFiltroAnularCita);
@@ -604,8 +598,8 @@ namespace AppPaciente.Miscelaneos
                     }
                     else
                     {
-                        if (!await alertDialogService.ShowDialogConfirmationAsync("Confirmación",
-                            "¿Está seguro que desea anular su cita?", "SI", "NO"))
+                        if (await alertDialogService.ShowDialogConfirmationAsync("Confirmación",
+                            "¿Está seguro que desea anular su cita?", "NO", "SI"))
                         {
                             var taskAnularCitaParentesco = await citaMedicaServiceImpl.anularCitaParentesco(objFiltroAnularCita);
                             if (taskAnularCitaParentesco.accion.Equals("OK"))
@@ -640,8 +634,8 @@ namespace AppPaciente.Miscelaneos
 
             var fechaCitaEnvio = objSelect.fechaCita;
             
-            var utcDateToLocaDate = new DateTime(long.Parse(fechaCitaEnvio));
-            var startDate = new DateTime(); 
+            var utcDateToLocaDate = DateTimeOffset.FromUnixTimeMilliseconds(long.Parse(fechaCitaEnvio)).LocalDateTime;
+            var startDate = DateTime.Now.AddHours(24);
             if (startDate > utcDateToLocaDate)
             {
                 return true;
