@@ -17,10 +17,11 @@ namespace FormsHost
             return new AppPaciente.App();
         }
 
-        // The card gateway's addresses: the security call in full, the rest as the host part the app puts its protocol before.
+        // The card gateway's addresses: the security call in full, the rest as the host part and the protocol the app puts before it.
         static void Pasarela(string url)
         {
             var u = url.TrimEnd('/');
+            Constants.protocoloVisa = new Uri(u).Scheme + "://";
             Constants.pruebaUrlVisaSeguridad = Constants.produccionUrlVisaSeguridad = u + "/api.security/v2/security/keys";
             Constants.pruebaUrlVisaPostCompra = Constants.produccionUrlVisaPostCompra = new Uri(u).Authority + "/";
         }

@@ -85,10 +85,10 @@ namespace AppPaciente.CyleTro
                 App.filtroCitaPagos = vwCitaMedicaJson;
 
                 objEntidad = vwCitaMedicaJson;
-                objEntidad.consultorioDescripcion = "Consultorio - " + objEntidad.consultorioCodigo;
-                objEntidad.indicadorVirtualDesc = objEntidad.indicadorVirtualDesc;
                 if (vwCitaMedicaJson != null)
                 {
+                    objEntidad.consultorioDescripcion = "Consultorio - " + objEntidad.consultorioCodigo;
+                    objEntidad.indicadorVirtualDesc = objEntidad.indicadorVirtualDesc;
                     listVwCwListarsegurosJson = await miscelanioVariosServiceImpl.listarSeguros(new VwCwListarsegurosJson());
                 }
 
@@ -99,7 +99,7 @@ namespace AppPaciente.CyleTro
                 {
                     vwCitaMedicaJson.tipoPacientePago = 3;
                     montoParticular = await citaMedicaServiceImpl.obtenerPagoSinSeguro(vwCitaMedicaJson);
-                    montoPagarParticular.Text = montoParticular.unitTotal;
+                    montoPagarParticular.Text = montoParticular?.unitTotal ?? "";
                     App.filtroHorarioMedicoSeleccion.montoPagar = montoPagarParticular.Text.Trim();
                     App.filtroCitaPagos.unitTotal = montoPagarParticular.Text.Trim();
 
@@ -154,7 +154,7 @@ namespace AppPaciente.CyleTro
             {
                 if (1 == indicadorVirtual)
                 {
-                    if ("TAP_PAR".Equals(tipoPagoVirtual))
+                    if ("TAC_PAR".Equals(tipoPagoVirtual))
                     {
                         var msPoliPresPartInfoPrevPago1 = await miscelanioVariosServiceImpl.mensajePoliPresPartInfoPrevPago1();
                         infoTituPagar.Text = msPoliPresPartInfoPrevPago1.mensaje;
@@ -164,7 +164,7 @@ namespace AppPaciente.CyleTro
                 }
                 else if (2 == indicadorVirtual)
                 {
-                    if ("TAP_PAR".Equals(tipoPagoVirtual))
+                    if ("TAC_PAR".Equals(tipoPagoVirtual))
                     {
                         var msPoliTelPartInfoPrevPag1 = await miscelanioVariosServiceImpl.mensajePoliTelPartInfoPrevPago1();
                         infoTituPagar.Text = msPoliTelPartInfoPrevPag1.mensaje;
@@ -191,6 +191,7 @@ namespace AppPaciente.CyleTro
                 if (UtilesCommons.esVacio(App.filtroCitaPagos.unitTotal))
                 {
                     MessageNotification.ShowMessageWarning("Seleccione monto a pagar...");
+                    dobleclick = false;
                 }
                 else
                 {
@@ -201,7 +202,7 @@ namespace AppPaciente.CyleTro
             }
             else
             {
-                dobleclick = true;
+                dobleclick = false;
             }
             /*PRIDEVEL*/
         }

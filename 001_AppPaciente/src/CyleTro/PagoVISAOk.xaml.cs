@@ -73,8 +73,6 @@ namespace AppPaciente.CyleTro
                 filtroCitaPagosLocal.string1 = App.filtroCitaPagos.idCita+"" ?? "";
                 filtroCitaPagosLocal.string2 = App.filtroCitaPagos.pacienteNombreCompleto;
                 filtroCitaPagosLocal.string3 = App.filtroCitaPagos.resulVISA.dataMap.BRAND;
-                filtroCitaPagosLocal.string4 = App.filtroCitaPagos.resulVISA.dataMap.CARD;
-                filtroCitaPagosLocal.string5 = fecha1;
                 filtroCitaPagosLocal.string7 = App.filtroCitaPagos.resulVISA.dataMap.ACTION_DESCRIPTION;
                 filtroCitaPagosLocal.string8 = "Pagado";
                 icoTrue.IsVisible = true;
@@ -96,8 +94,8 @@ namespace AppPaciente.CyleTro
 
                 montoParticular = new VwCitaMedicaJson();
                 montoParticular = await citaMedicaServiceImpl.obtenerPagoVisa(filtroCitaPagosLocal);
-                App.filtroHorarioMedicoSeleccion.montoPagar = montoParticular.unitTotal;
-                App.filtroCitaPagos.unitTotal = montoParticular.unitTotal; 
+                App.filtroHorarioMedicoSeleccion.montoPagar = montoParticular?.unitTotal;
+                App.filtroCitaPagos.unitTotal = montoParticular?.unitTotal; 
                 App.filtroCitaPagos.medicoNombreCompleto = App.filtroHorarioMedicoSeleccion.nombres;
                 App.filtroCitaPagos.fechaTexto = App.filtroHorarioMedicoSeleccion.fechaTexto;
                 App.filtroCitaPagos.pagoFechaHoraTexto = montoParticular != null ? montoParticular.string3 : "";

@@ -705,6 +705,12 @@ namespace AppPaciente.Miscelaneos
                 App.filtroHorarioMedicoSeleccion.idCita = objFiltroAtenderCitaz.idCita;
                 App.filtroHorarioMedicoSeleccion.indicadorVirtual = objFiltroAtenderCitaz.indicadorVirtual;
                 App.filtroHorarioMedicoSeleccion.fechaInicio = objFiltroAtenderCitaz.fechaCita;
+                App.filtroHorarioMedicoSeleccion.nombreCompleto = objFiltroAtenderCitaz.pacienteNombreCompleto;
+                App.filtroHorarioMedicoSeleccion.fechaTexto = objFiltroAtenderCitaz.string3;
+                App.filtroHorarioMedicoSeleccion.fechaHoraTexto = objFiltroAtenderCitaz.string4;
+                App.filtroHorarioMedicoSeleccion.variebla1 = objFiltroAtenderCitaz.indicadorVirtualDesc;
+                App.filtroHorarioMedico.sucursal = objFiltroAtenderCitaz.sucursal;
+                App.filtroHorarioMedico.indicadorVirtual = objFiltroAtenderCitaz.indicadorVirtual;
                 this.Navigation.PushAsync(new ConfirmarPago());
             }
         }

@@ -81,7 +81,7 @@ namespace AppPaciente.Visa.NewFolder
                 }
 
                 Configuration.Environment = new Environment();
-                Configuration.Environment.Protocol = "https://";
+                Configuration.Environment.Protocol = Constants.protocoloVisa;
                 Configuration.Environment.Host = produccion;
 
                 // The credential request comes before the session is built; if it returns no key

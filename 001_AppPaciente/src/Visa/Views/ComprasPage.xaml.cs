@@ -113,7 +113,7 @@ namespace AppPaciente.Visa.Views
                                 }
                                 else
                                 {
-                                    MessageNotification.ShowMessageSuccess("No se pudo completar la transacción: " + resulVISA.data.ACTION_DESCRIPTION + " " + resulVISA.order.TransactionDate);
+                                    MessageNotification.ShowMessageSuccess("No se pudo completar la transacción: " + resulVISA.dataMap.ACTION_DESCRIPTION + " " + resulVISA.order.TransactionDate);
                                 }
                             }
                             else if (resulVISA.Data.ACTION_CODE != null)
@@ -193,9 +193,9 @@ namespace AppPaciente.Visa.Views
                 if (duracionRestante <= 0)
                 {
                     DetenerTemporizador();
-                    MessageNotification.ShowMessageSuccess($"El tiempo de espera para el pago terminó, vuelva al inicio para adquirir su cita.");
                     Device.BeginInvokeOnMainThread(async () =>
                     {
+                        MessageNotification.ShowMessageSuccess($"El tiempo de espera para el pago terminó, vuelva al inicio para adquirir su cita.");
                         await Navigation.PopToRootAsync();
                     });
                 }
@@ -252,7 +252,7 @@ namespace AppPaciente.Visa.Views
                     Random num_random = new Random();
                     int purchase_number = App.filtroCitaPagos.idCita + num_random.Next(1, 199);
                     configuration = new ConfigurationController();
-                    configuration.Environment.Protocol = "https://";
+                    configuration.Environment.Protocol = Constants.protocoloVisa;
                     configuration.Environment.Host = Constants.produccionUrlVisaPostCompra;
                     configuration.Session.amount = UtilesCommons.ConvertToDouble(App.filtroCitaPagos.unitTotal);
                     configuration.Session.merchantId = visaCodeComercio;
@@ -316,7 +316,7 @@ namespace AppPaciente.Visa.Views
         public async Task<TokenResponse> GenerateNiubizToken()
         {
             HttpClient client = new HttpClient();
-            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, "https://apiprod.vnforapps.com/api.security/v2/security/keys");
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Constants.produccionUrlVisaSeguridad);
             request.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(System.Text.Encoding.Default.GetBytes(visaUsuario + ":" + visaClave)));
             var content = new StringContent(string.Empty);
             content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("text/plain");
@@ -329,7 +329,7 @@ namespace AppPaciente.Visa.Views
         public async Task<TokenResponse> GenerateNiubizTokenTest()
         {
             HttpClient client = new HttpClient();
-            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, "https://apitestenv.vnforapps.com/api.security/v2/security/keys");
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Constants.pruebaUrlVisaSeguridad);
             request.Headers.Add("Authorization", "Basic " + Convert.ToBase64String(System.Text.Encoding.Default.GetBytes("<TEST_USER>" + ":" + "<TEST_PASSWORD>")));
             var content = new StringContent(string.Empty);
             content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("text/plain");

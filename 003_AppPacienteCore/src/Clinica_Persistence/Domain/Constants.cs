@@ -67,6 +67,7 @@ namespace AppPaciente.Core.Clinica_Persistence.Domain
 
         public static string pruebaUrlVisaPostCompra = "apitestenv.vnforapps.com/";
         public static string produccionUrlVisaPostCompra = "apiprod.vnforapps.com/";
+        public static string protocoloVisa = "https://";
 
         public static string visaClinicaOPoclinica = "C";
 

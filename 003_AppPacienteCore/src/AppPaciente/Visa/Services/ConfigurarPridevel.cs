@@ -49,7 +49,7 @@ namespace AppPaciente.Visa.Services
                 }
 
                 Configuration.Environment = new Pridevel.Models.Environment();
-                Configuration.Environment.Protocol = "https://";
+                Configuration.Environment.Protocol = Constants.protocoloVisa;
                 Configuration.Environment.Host = _visaMerchantSite_1;
 
                 //Credencial
