@@ -141,7 +141,7 @@ namespace AppPaciente.Maestros
                         cboEstaodCivil.SelectedIndex = index1;
                         
                         this.BindingContext = pm;
-                        datosModificados = datosModificados;
+                        datosModificados = pm;
                     }
                 }
                 else
@@ -186,7 +186,7 @@ namespace AppPaciente.Maestros
 
                         this.BindingContext = App.nuevaPersonaEmpleada;
 
-                        datosModificados = datosModificados;
+                        datosModificados = App.nuevaPersonaEmpleada;
                     }
                     else
                     {
@@ -340,7 +340,7 @@ namespace AppPaciente.Maestros
                 DateTime dateToCompare;
                 DateTime now = DateTime.Now;
                 dateToCompare = DateTime.ParseExact(personaReturn.fechaNacimiento, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-                if (now.Year - dateToCompare.Year < 18 && App.entidadFiltrosAux.dependiente.Equals("N"))
+                if (now.Year - dateToCompare.Year < 18 && App.entidadFiltrosAux.dependiente.Equals("N") && App.entidadFiltrosAux.accionActual.Equals("N"))
                 {
                     valida = false;
                     alertDialogService.ShowDialogAsync("Mensaje", "Crear cuenta nueva no está permitido para menores de edad.", "Cerrar");

@@ -434,6 +434,7 @@ namespace AppPaciente.Maestros
                     personamast.departamento = distrito.id.departamento;
                     personamast.provincia = distrito.id.provincia;
                     personamast.codigoPostal = distrito.id.codigoPostal;
+                    personamast.sunatubigeo = distrito.id.codigoPostal;
                     BindingContext = personamast;
                     //fin del bloque de setear.
                 }
@@ -499,7 +500,7 @@ namespace AppPaciente.Maestros
                     return;
                 }
 
-                if (App.entidadFiltrosAux.tipoProcesoPersona.Equals("PERSONA") && App.entidadFiltrosAux.bloquePersona.Equals("PERSONAL") && App.entidadFiltrosAux.tipoProcesoPersona.Equals("U"))
+                if (App.entidadFiltrosAux.tipoProcesoPersona.Equals("PERSONA") && App.entidadFiltrosAux.bloquePersona.Equals("UBICACION") && App.entidadFiltrosAux.accionActual.Equals("U"))
                 {
                     valorRetorno = await returnRegistra(App.entidadFiltrosAux.accionActual, App.entidadFiltrosAux.bloquePersona);
                     if (valorRetorno.accion.Equals("OK"))

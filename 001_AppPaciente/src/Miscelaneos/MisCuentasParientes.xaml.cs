@@ -26,6 +26,7 @@ namespace AppPaciente.Miscelaneos
         private int currentItemPosition;
         public List<VwCwPersonaParentescoJson> listarParientes { get; set; }
         public VwCwPersonaParentescoJson personaSeleccion { get; set; }
+        public VwCwPersonaParentescoJson CurrentItem { get => currentItem; set => currentItem = value; }
         public int Position { get; set; }
 
         public Boolean imgBasura = true;
@@ -239,6 +240,7 @@ namespace AppPaciente.Miscelaneos
             var imagen = new Image
             {
                 Source = "editarPaciente.png",
+                AutomationId = alTocar.Method.Name,
                 Margin = new Thickness(-20, 0, 0, 0),
                 VerticalOptions = LayoutOptions.Start,
                 HorizontalOptions = LayoutOptions.Start
@@ -329,6 +331,7 @@ namespace AppPaciente.Miscelaneos
                 Grid.SetRow(imgEliminar, 3);
                 Grid.SetColumn(imgEliminar, 1);
                 imgEliminar.Source = "eliminarPaciente.png";
+                imgEliminar.AutomationId = "imgEliminar";
                 imgEliminar.Aspect = Aspect.AspectFit;
                 imgEliminar.HorizontalOptions = LayoutOptions.Start;
                 imgEliminar.VerticalOptions = LayoutOptions.End;

@@ -208,8 +208,8 @@ namespace AppPaciente.Clinica_Views.Maestros
                             if (x.codigo.Equals(objPersonaUp.tipoDocumento))
                             {
                                 objPersonaUp.string1 = x.descripcion;
-                                dllTipoDocumento.SelectedIndex = x.index;
                                 x.index = a;
+                                dllTipoDocumento.SelectedIndex = x.index;
                             }
                             a++;
                         }
@@ -627,7 +627,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                         json.documento = personaActual.documento;
                         json.tipoDocumento = personaActual.tipoDocumento;
                         json.personapariente = App.personoLogiadoActivo.persona;
-                        json.tipoparentesco = personaActual.tipoPersona;
+                        json.tipoparentesco = personaActual.string3;
                         json.persona = personaActual.persona;
 
                         vPerPar = await personamastServiceImpl.validarPariente(json);
@@ -868,14 +868,13 @@ namespace AppPaciente.Clinica_Views.Maestros
                         {
                             existePersona = true;
 
-                        }
-
 
                         dateRutaFirma = DateTime.ParseExact(personaBuscar[0].rutaFirma, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                         if ((dateActual.Year - dateRutaFirma.Year) < 18 && App.entidadFiltrosAux.dependiente.Equals("N"))
                         {
                             alertDialogService.ShowDialogAsync("Mensaje", "Crear cuenta nueva no está permitido para menores de edad.", "Cerrar");
                             return;
+                        }
                         }
 
 
@@ -937,7 +936,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                             plValidaButton.IsVisible = false;
                             plFoter.IsVisible = true;
                             bloqueGeneral.IsVisible = !bloqueSoloFamilia.IsVisible;
-                            objEntity = personaBuscar[0];
+                            objEntity = personamast;
                             objEntity.string1 = "DNI";
                             objEntity.correoElectronico = "";
                             objEntity.celular = "";
@@ -1396,7 +1395,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                             }
                             else
                             {
-                                if (!contrasena0.IsVisible)
+                                if (bloqueGeneral.IsVisible)
                                 {
                                     if (UtilesCommons.esVacio(objula.string2))
                                     {
