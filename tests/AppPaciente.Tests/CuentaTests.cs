@@ -61,15 +61,16 @@ namespace AppPaciente.Tests
         }
 
         [Fact]
-        public void J6_con_historia_clinica_la_cuenta_se_crea_al_validar()
+        public void J6_con_historia_clinica_y_pasaporte_la_cuenta_se_crea_al_validar()
         {
             using var s = new Sesion();
-            var p = s.Run("tap Crear una cuenta nueva", "type txtDocumento 42345678", "tap Validar", "type CorreoEntry carlos@correo.com",
+            s.D.Persona(1004).tipoDocumento = "P";
+            var p = s.Run("tap Crear una cuenta nueva", "pick dllTipoDocumento Pasaporte", "type txtDocumento 42345678", "tap Validar", "type CorreoEntry carlos@correo.com",
                 "type Correo02Entry carlos@correo.com", "type CelularEntry 956789123", "type contrasena0 Nueva123", "type contrasena1 Nueva123",
                 "check chkTerminosCondiciones", "check chkConsentimientoInfor", "tap Continuar");
             Assert.Contains("Satisfactoriamente se creo la cuenta", p);
             Assert.Equal(1004, s.D.Usuario("42345678").persona);
-            s.Run("answer Aceptar");
+            s.Run("answer Aceptar", "pick dllTipoDocumento Pasaporte");
             Assert.Contains("Sr(a) CARLOS", s.Entrar("42345678", "Nueva123"));
         }
 

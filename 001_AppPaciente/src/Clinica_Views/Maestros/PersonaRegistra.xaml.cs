@@ -886,7 +886,6 @@ namespace AppPaciente.Clinica_Views.Maestros
                             {
 
                                 personamastJsonListCopy = personaBuscar[0];
-                                dllTipoDocumento.SelectedIndex = 0;
                                 plValida.IsVisible = true;
                                 CorreoEntry.IsReadOnly = true;
                                 Correo02Entry.IsVisible = false;
@@ -899,7 +898,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                                 plFoter.IsVisible = true;
                                 bloqueGeneral.IsVisible = !bloqueSoloFamilia.IsVisible;
                                 objEntity = personaBuscar[0];
-                                objEntity.string1 = "DNI";
+                                objEntity.string1 = personamast.string1;
                                 objEntity.correoElectronico = personaBuscar[0].correoElectronico;
                                 objEntity.celular = personaBuscar[0].celular;
                                 objEntity.string2 = "";
@@ -909,14 +908,13 @@ namespace AppPaciente.Clinica_Views.Maestros
                             }
                             else
                             {
-                                dllTipoDocumento.SelectedIndex = 0;
                                 plValida.IsVisible = true;
                                 bloqueGeneral.IsVisible = true;
                                 plValidaButton.IsVisible = false;
                                 plFoter.IsVisible = true;
                                 bloqueGeneral.IsVisible = !bloqueSoloFamilia.IsVisible;
                                 objEntity = personaBuscar[0];
-                                objEntity.string1 = "DNI";
+                                objEntity.string1 = personamast.string1;
                                 objEntity.correoElectronico = "";
                                 objEntity.celular = "";
                                 objEntity.string2 = "";
@@ -979,7 +977,6 @@ namespace AppPaciente.Clinica_Views.Maestros
                                 return;
                             }
 
-                            dllTipoDocumento.SelectedIndex = 0;
                             PersonamastJson perso = object02[0];
                             plValida.IsVisible = true;
                             bloqueGeneral.IsVisible = true;
@@ -988,7 +985,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                             plFoter.IsVisible = true;
                             bloqueGeneral.IsVisible = !bloqueSoloFamilia.IsVisible;
                             objEntity = object02[0];
-                            objEntity.string1 = "DNI";
+                            objEntity.string1 = personamast.string1;
 
                             if (App.entidadFiltrosAux.tipoProcesoPersona.Equals("PERSONA") && App.entidadFiltrosAux.accionActual.Equals("N")
                                  && App.entidadFiltrosAux.dependiente.Equals("N"))
