@@ -208,8 +208,8 @@ namespace AppPaciente.Clinica_Views.Maestros
                             if (x.codigo.Equals(objPersonaUp.tipoDocumento))
                             {
                                 objPersonaUp.string1 = x.descripcion;
-                                dllTipoDocumento.SelectedIndex = x.index;
                                 x.index = a;
+                                dllTipoDocumento.SelectedIndex = x.index;
                             }
                             a++;
                         }
@@ -627,7 +627,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                         json.documento = personaActual.documento;
                         json.tipoDocumento = personaActual.tipoDocumento;
                         json.personapariente = App.personoLogiadoActivo.persona;
-                        json.tipoparentesco = personaActual.tipoPersona;
+                        json.tipoparentesco = personaActual.string3;
                         json.persona = personaActual.persona;
 
                         vPerPar = await personamastServiceImpl.validarPariente(json);
@@ -868,14 +868,13 @@ namespace AppPaciente.Clinica_Views.Maestros
                         {
                             existePersona = true;
 
-                        }
-
 
                         dateRutaFirma = DateTime.ParseExact(personaBuscar[0].rutaFirma, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                         if ((dateActual.Year - dateRutaFirma.Year) < 18 && App.entidadFiltrosAux.dependiente.Equals("N"))
                         {
                             alertDialogService.ShowDialogAsync("Mensaje", "Crear cuenta nueva no está permitido para menores de edad.", "Cerrar");
                             return;
+                        }
                         }
 
 
@@ -887,7 +886,6 @@ namespace AppPaciente.Clinica_Views.Maestros
                             {
 
                                 personamastJsonListCopy = personaBuscar[0];
-                                dllTipoDocumento.SelectedIndex = 0;
                                 plValida.IsVisible = true;
                                 CorreoEntry.IsReadOnly = true;
                                 Correo02Entry.IsVisible = false;
@@ -900,7 +898,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                                 plFoter.IsVisible = true;
                                 bloqueGeneral.IsVisible = !bloqueSoloFamilia.IsVisible;
                                 objEntity = personaBuscar[0];
-                                objEntity.string1 = "DNI";
+                                objEntity.string1 = personamast.string1;
                                 objEntity.correoElectronico = personaBuscar[0].correoElectronico;
                                 objEntity.celular = personaBuscar[0].celular;
                                 objEntity.string2 = "";
@@ -910,14 +908,13 @@ namespace AppPaciente.Clinica_Views.Maestros
                             }
                             else
                             {
-                                dllTipoDocumento.SelectedIndex = 0;
                                 plValida.IsVisible = true;
                                 bloqueGeneral.IsVisible = true;
                                 plValidaButton.IsVisible = false;
                                 plFoter.IsVisible = true;
                                 bloqueGeneral.IsVisible = !bloqueSoloFamilia.IsVisible;
                                 objEntity = personaBuscar[0];
-                                objEntity.string1 = "DNI";
+                                objEntity.string1 = personamast.string1;
                                 objEntity.correoElectronico = "";
                                 objEntity.celular = "";
                                 objEntity.string2 = "";
@@ -937,7 +934,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                             plValidaButton.IsVisible = false;
                             plFoter.IsVisible = true;
                             bloqueGeneral.IsVisible = !bloqueSoloFamilia.IsVisible;
-                            objEntity = personaBuscar[0];
+                            objEntity = personamast;
                             objEntity.string1 = "DNI";
                             objEntity.correoElectronico = "";
                             objEntity.celular = "";
@@ -980,7 +977,6 @@ namespace AppPaciente.Clinica_Views.Maestros
                                 return;
                             }
 
-                            dllTipoDocumento.SelectedIndex = 0;
                             PersonamastJson perso = object02[0];
                             plValida.IsVisible = true;
                             bloqueGeneral.IsVisible = true;
@@ -989,7 +985,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                             plFoter.IsVisible = true;
                             bloqueGeneral.IsVisible = !bloqueSoloFamilia.IsVisible;
                             objEntity = object02[0];
-                            objEntity.string1 = "DNI";
+                            objEntity.string1 = personamast.string1;
 
                             if (App.entidadFiltrosAux.tipoProcesoPersona.Equals("PERSONA") && App.entidadFiltrosAux.accionActual.Equals("N")
                                  && App.entidadFiltrosAux.dependiente.Equals("N"))
@@ -1396,7 +1392,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                             }
                             else
                             {
-                                if (!contrasena0.IsVisible)
+                                if (bloqueGeneral.IsVisible)
                                 {
                                     if (UtilesCommons.esVacio(objula.string2))
                                     {
