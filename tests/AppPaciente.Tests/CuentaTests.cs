@@ -23,7 +23,7 @@ namespace AppPaciente.Tests
             Assert.Contains("Ingrese número documento", s.Run("tap ¿Olvidaste tu contraseña?", "tap Recuperar Contraseña"));
             var p = s.Run("answer Cerrar", "type usernameEntry 45678912", "tap Recuperar Contraseña");
             Assert.Contains("(Login)", p);
-            Assert.Contains("Le enviamos una nueva contraseña a su correo juan.quispe@correo.example", p);
+            Assert.Contains("Le enviamos una nueva contraseña a su correo juan.quispe@correo.pe", p);
             s.Run("answer Cerrar");
             Assert.Contains("Sr(a) JUAN", s.Entrar("45678912", s.D.Usuario("45678912").clave));
         }

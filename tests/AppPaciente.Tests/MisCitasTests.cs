@@ -88,7 +88,7 @@ namespace AppPaciente.Tests
             Assert.Contains("[Buscar cita]", s.Run("tap AGENDAR CITA"));
             Assert.Contains("(HomePage)", s.Run("tap inicio.png"));
             Assert.Contains("cboDependientes:  Todos  (of 3)", s.Run("tap MIS CITAS"));
-            Assert.Contains("juan.quispe@correo.example", s.Run("back", "tap MI CUENTA"));
+            Assert.Contains("juan.quispe@correo.pe", s.Run("back", "tap MI CUENTA"));
             Assert.Contains("ANA LUCÍA PAREDES ROJAS", s.Run("back", "tap MEDICOS FAVORITOS"));
             Assert.Contains("(HomePage)", s.Run("tap Inicio"));
             Assert.Contains("(HomePage)", s.Run("tap MEDICOS FAVORITOS", "tap ltMedicos#0 Agendar Cita", "tap inicio.png"));

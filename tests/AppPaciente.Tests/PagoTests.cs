@@ -29,7 +29,7 @@ namespace AppPaciente.Tests
 
         static string Tarjeta(Sesion s, string numero) =>
             s.Run("check chkTerminosCondiciones", "tap Confirmar Pago", "type txtNumeroTarjeta " + numero, "type txtFechaExpiracion 12/29", "type txtCvv 123",
-                "type txtNombre JUAN", "type txtApellido QUISPE", "type txtEmail juan.quispe@correo.example", "tap btnPagar");
+                "type txtNombre JUAN", "type txtApellido QUISPE", "type txtEmail juan.quispe@correo.pe", "tap btnPagar");
 
         [Fact]
         public void J13_la_pasarela_no_cobra_y_la_cita_sigue_pendiente()
