@@ -72,6 +72,9 @@ namespace ClinicaApi
             // account jobs
 
             // booking jobs
+            ("POST", "/salud/regla/policlinico/medico", Api.ReglaPoli),
+            ("POST", "/salud/regla/clinica/cardiologia", Api.ReglaCardio),
+            ("POST", "/salud/regla/ambasede/pediatria", Api.ReglaPediatria),
 
             // my appointments
 
@@ -353,7 +356,7 @@ namespace ClinicaApi
                 {
                     fecha = x.t.ToString("yyyy-MM-dd"), title = x.t.ToString("HH:mm"), starTime = x.t.ToString("hh:mm tt", Inv),
                     fechaCompleto = x.t.ToString("yyyy-MM-dd HH:mm:ss tt", Inv), start = x.t.ToString("yyyy-MM-dd HH:mm:ss"),
-                    end = x.t.AddMinutes(x.h.minutos).ToString("yyyy-MM-dd HH:mm:ss"), styleClass = x.libre ? "estiloDisponible" : "estiloOcupado",
+                    end = x.t.AddMinutes(x.h.minutos).ToString("yyyy-MM-dd HH:mm:ss"), description = "Consultorio " + x.h.consultorio, styleClass = x.libre ? "estiloDisponible" : "estiloOcupado",
                     data = new
                     {
                         nombreCompleto = Datos.Nombre(d.Medico(x.h.medico)), nombreEspecialidad = d.NombreEsp(x.h.especialidad),

@@ -808,7 +808,7 @@ namespace AppPaciente.CyleTro
                         }
                         numeroDia = numeroDia + 1;
                     }
-                    if (numeroDia < 8)
+                    if (numeroDia > 1)
                     {
                         listaHorarios.Add(horarioMedico);
                         horarioMedico = new VwHorarioMedicoJson();
@@ -831,7 +831,7 @@ namespace AppPaciente.CyleTro
                 else
                 {
                     MessageNotification.ShowMessageSuccess("Debes seleccionar horario de atención.");
-                    await Navigation.PopAsync();
+                    dobleclick = false;
                 }
             }
             else

@@ -83,7 +83,7 @@ namespace AppPaciente.CyleTro
             objFiltroBusqueda.string5 = App.filtroHorarioMedico.string5;
             objFiltroBusqueda.perReservo = App.filtroHorarioMedico.perReserva;
             objFiltroBusqueda.personaSesion = App.personoLogiadoActivo.persona;
-            objFiltroBusqueda.fechaInicioBusqueda = App.filtroHorarioMedico.fechaInicioBusqueda;
+            objFiltroBusqueda.horaInicioBusqueda = App.filtroHorarioMedico.horaInicioBusqueda;
             objFiltroBusqueda.string5 = "APP";
 
             listadoMedicos = new List<VwHorarioMedicoJson>();

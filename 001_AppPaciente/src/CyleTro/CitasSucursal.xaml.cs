@@ -154,7 +154,7 @@ namespace AppPaciente.CyleTro
                     App.filtroHorarioMedico.medico = App.filtroHorarioMedFavorSeleccion.medico;
                 }
 
-                if (estadoPanel == true && validaFiltro() == false)
+                if (validaFiltro() == false && estadoPanel == true)
                 {
                     if (App.filtroHorarioMedico.sucursal.Equals("0001"))
                     {
@@ -170,7 +170,7 @@ namespace AppPaciente.CyleTro
                 }
                 else
                 {
-                    return;
+                    dobleclick = false;
                 }
             }
             else

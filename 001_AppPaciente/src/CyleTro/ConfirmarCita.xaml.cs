@@ -186,7 +186,7 @@ namespace AppPaciente.CyleTro
                     ModelMensajeJson modelMensajeAgendaHoraMedicaJson = new ModelMensajeJson();
 
                     BloqueHorario bloqueHorario = new BloqueHorario();
-                    bloqueHorario.idCita = App.filtroHorarioMedicoSeleccion.idCita;
+                    bloqueHorario.idCita = App.filtroHorarioMedico.idCita;
                     bloqueHorario.idHorario = App.filtroHorarioMedicoSeleccion.idHorario;
                     double tiempo = double.Parse(App.filtroHorarioMedicoSeleccion.tiempoPromedioAtencion, CultureInfo.CreateSpecificCulture("es-PE"));
                     bloqueHorario.tiempoPromedioAtencion = Convert.ToInt32(tiempo);
@@ -215,6 +215,7 @@ namespace AppPaciente.CyleTro
                         if (!modelMensajeAgendaHoraMedicaJson.resultOK.Equals(true))
                         {
                             alertDialogServiceHtml.ShowDialogAsync("Información", modelMensajeAgendaHoraMedicaJson.mensaje2, "Cerrar");
+                            dobleclick = false;
 
                         }
                         else

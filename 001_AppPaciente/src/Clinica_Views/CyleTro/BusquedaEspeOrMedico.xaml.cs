@@ -276,7 +276,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 				f.string2 = "FECHA_FINAL_NO_PASADA_RANGO";
 				f.string4 = App.filtroHorarioMedico.string2;
 				f.string5 = App.filtroHorarioMedico.string5;
-				f.fechaInicioBusqueda = App.filtroHorarioMedico.fechaInicioBusqueda;
+				f.horaInicioBusqueda = App.filtroHorarioMedico.horaInicioBusqueda;
 				f.medicoBusqueda = BuscadorTexto.Text;
 				f.string5 = "APP";
 				f.perReservo = App.filtroHorarioMedico.perReserva;
@@ -379,7 +379,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 				await medicosFavoritosServiceImpl.crear(vwcw);
 			}
 
-			await buscarMedicos();
+			await buscarMedicoFavoritoAsync();
 			medicoActual02 = new VwHorarioMedicoJson();
 		}
 
@@ -401,9 +401,9 @@ namespace AppPaciente.Clinica_Views.CyleTro
 			f.medicoBusqueda = BuscadorTexto.Text;
 			f.string4 = App.filtroHorarioMedico.string2;
 			f.string5 = App.filtroHorarioMedico.string5;
-			f.perReservo = App.filtroHorarioMedico.perReservo;
+			f.perReservo = App.filtroHorarioMedico.perReserva;
 			f.personaSesion = App.personoLogiadoActivo.persona;
-			f.fechaInicioBusqueda = App.filtroHorarioMedico.fechaInicioBusqueda;
+			f.horaInicioBusqueda = App.filtroHorarioMedico.horaInicioBusqueda;
 			f.string5 = "APP";
 			listadoMedicos = new List<VwHorarioMedicoJson>();
 			JsonConvert.SerializeObject(f);
@@ -513,7 +513,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 			}
 			else
 			{
-				buscarMedicos();
+				await buscarMedicoFavoritoAsync();
 			}
 		}
 

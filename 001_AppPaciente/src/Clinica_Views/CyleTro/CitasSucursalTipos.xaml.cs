@@ -371,11 +371,11 @@ namespace AppPaciente.Clinica_Views.CyleTro
                         }
                         if (tipoPaciente.Equals("Particular"))
                         {
-                            App.filtroHorarioMedico.variebla2 = "TAC_PAR";
+                            App.filtroHorarioMedico.variebla2 = App.filtroHorarioMedico.sucursal.Equals("0002") ? "TAP_PAR" : "TAC_PAR";
                         }
                         if (tipoPaciente.Equals("Otros (Trabajadores, Socio NORVOTRA, Cooperativas)"))
                         {
-                            App.filtroHorarioMedico.variebla2 = "TAC_OTR";
+                            App.filtroHorarioMedico.variebla2 = App.filtroHorarioMedico.sucursal.Equals("0002") ? "TAP_OTR" : "TAC_OTR";
 
                             // MOSTRAR MENSAJE (Miscelanio)
                             if (App.filtroHorarioMedico.sucursal.Equals("0002"))
@@ -478,8 +478,8 @@ namespace AppPaciente.Clinica_Views.CyleTro
                             await citaMedicaService.obtenerPersonaVezEmail(filtro);
 
                             btnContinuar.IsEnabled = true;
-                            popupLoadingView.IsVisible = true;
-                            activityIndicator.IsRunning = true;
+                            popupLoadingView.IsVisible = false;
+                            activityIndicator.IsRunning = false;
                             await Navigation.PopToRootAsync();
 
                         }
@@ -533,11 +533,11 @@ namespace AppPaciente.Clinica_Views.CyleTro
                             }
                             if (tipoPaciente.Equals("Particular"))
                             {
-                                App.filtroHorarioMedico.variebla2 = "TAC_PAR";
+                                App.filtroHorarioMedico.variebla2 = App.filtroHorarioMedico.sucursal.Equals("0002") ? "TAP_PAR" : "TAC_PAR";
                             }
                             if (tipoPaciente.Equals("Otros (Trabajadores, Socio NORVOTRA, Cooperativas)"))
                             {
-                                App.filtroHorarioMedico.variebla2 = "TAC_OTR";
+                                App.filtroHorarioMedico.variebla2 = App.filtroHorarioMedico.sucursal.Equals("0002") ? "TAP_OTR" : "TAC_OTR";
 
                                 // MOSTRAR MENSAJE (Miscelanio)
                                 if (App.filtroHorarioMedico.sucursal.Equals("0002"))
