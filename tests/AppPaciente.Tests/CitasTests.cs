@@ -129,7 +129,8 @@ namespace AppPaciente.Tests
         {
             using var s = new Sesion();
             s.Entrar();
-            s.Run(Tipos("Centro Médico Los Olivos", "Seguro").Concat(Especialidad("CARDIOLOGÍA")).Append("tap ltMedicos#0 Seleccione").Concat(Turno(Dia(DayOfWeek.Friday, 8))).ToArray());
+            s.Run(Tipos("Centro Médico Los Olivos", "Seguro").Concat(Especialidad("CARDIOLOGÍA")).Append("tap ltMedicos#0 Seleccione").Append("select listadoPaciente 1").Concat(Turno(Dia(DayOfWeek.Friday, 8))).ToArray());
+            Assert.Contains("QUISPE FLORES, LUCIA", s.Pantalla);
             Assert.Contains("opened: https://maps.example/sede-uno", s.Run("tap Como llegar"));
         }
 

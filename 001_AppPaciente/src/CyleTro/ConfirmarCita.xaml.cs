@@ -110,7 +110,6 @@ namespace AppPaciente.CyleTro
                 }
 
                 filtroHorarioMedicoSeleccionUltimo.variebla1 = App.filtroHorarioMedico.variebla1;
-                filtroHorarioMedicoSeleccionUltimo.nombreCompleto = App.filtroHorarioMedico.nombreCompleto;
                 filtroHorarioMedicoSeleccionUltimo.variebla2 = App.filtroHorarioMedico.variebla2;
                 filtroHorarioMedicoSeleccionUltimo.variebla3 = App.filtroHorarioMedico.variebla3;
                 filtroHorarioMedicoSeleccionUltimo.descripcionConsultorio = App.filtroHorarioMedicoSeleccion.descripcionConsultorio;
