@@ -110,7 +110,6 @@ namespace AppPaciente.CyleTro
                 }
 
                 filtroHorarioMedicoSeleccionUltimo.variebla1 = App.filtroHorarioMedico.variebla1;
-                filtroHorarioMedicoSeleccionUltimo.nombreCompleto = App.filtroHorarioMedico.nombreCompleto;
                 filtroHorarioMedicoSeleccionUltimo.variebla2 = App.filtroHorarioMedico.variebla2;
                 filtroHorarioMedicoSeleccionUltimo.variebla3 = App.filtroHorarioMedico.variebla3;
                 filtroHorarioMedicoSeleccionUltimo.descripcionConsultorio = App.filtroHorarioMedicoSeleccion.descripcionConsultorio;
@@ -186,7 +185,7 @@ namespace AppPaciente.CyleTro
                     ModelMensajeJson modelMensajeAgendaHoraMedicaJson = new ModelMensajeJson();
 
                     BloqueHorario bloqueHorario = new BloqueHorario();
-                    bloqueHorario.idCita = App.filtroHorarioMedicoSeleccion.idCita;
+                    bloqueHorario.idCita = App.filtroHorarioMedico.idCita;
                     bloqueHorario.idHorario = App.filtroHorarioMedicoSeleccion.idHorario;
                     double tiempo = double.Parse(App.filtroHorarioMedicoSeleccion.tiempoPromedioAtencion, CultureInfo.CreateSpecificCulture("es-PE"));
                     bloqueHorario.tiempoPromedioAtencion = Convert.ToInt32(tiempo);
@@ -215,6 +214,7 @@ namespace AppPaciente.CyleTro
                         if (!modelMensajeAgendaHoraMedicaJson.resultOK.Equals(true))
                         {
                             alertDialogServiceHtml.ShowDialogAsync("Información", modelMensajeAgendaHoraMedicaJson.mensaje2, "Cerrar");
+                            dobleclick = false;
 
                         }
                         else
