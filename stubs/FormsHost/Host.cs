@@ -53,7 +53,7 @@ namespace FormsHost
             DependencyService.Register<IDeserializer, Deserializer>();
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (p, a) => dialogos.Add(a));
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (p, a) => dialogos.Add(a));
-            ui.Post(_ => { app = CrearApp(s); app.SendStart(); }, null);
+            ui.Post(_ => { while (PopupNavigation.Instance.PopupStack.Count > 0) PopupNavigation.Instance.PopAsync(); app = CrearApp(s); app.SendStart(); }, null);
             EsperarCalma();
         }
 

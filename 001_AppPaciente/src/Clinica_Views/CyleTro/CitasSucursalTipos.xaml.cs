@@ -371,11 +371,11 @@ namespace AppPaciente.Clinica_Views.CyleTro
                         }
                         if (tipoPaciente.Equals("Particular"))
                         {
-                            App.filtroHorarioMedico.variebla2 = App.filtroHorarioMedico.sucursal.Equals("0002") ? "TAP_PAR" : "TAC_PAR";
+                            App.filtroHorarioMedico.variebla2 = "TAC_PAR";
                         }
                         if (tipoPaciente.Equals("Otros (Trabajadores, Socio NORVOTRA, Cooperativas)"))
                         {
-                            App.filtroHorarioMedico.variebla2 = App.filtroHorarioMedico.sucursal.Equals("0002") ? "TAP_OTR" : "TAC_OTR";
+                            App.filtroHorarioMedico.variebla2 = "TAC_OTR";
 
                             // MOSTRAR MENSAJE (Miscelanio)
                             if (App.filtroHorarioMedico.sucursal.Equals("0002"))
@@ -533,11 +533,11 @@ namespace AppPaciente.Clinica_Views.CyleTro
                             }
                             if (tipoPaciente.Equals("Particular"))
                             {
-                                App.filtroHorarioMedico.variebla2 = App.filtroHorarioMedico.sucursal.Equals("0002") ? "TAP_PAR" : "TAC_PAR";
+                                App.filtroHorarioMedico.variebla2 = "TAC_PAR";
                             }
                             if (tipoPaciente.Equals("Otros (Trabajadores, Socio NORVOTRA, Cooperativas)"))
                             {
-                                App.filtroHorarioMedico.variebla2 = App.filtroHorarioMedico.sucursal.Equals("0002") ? "TAP_OTR" : "TAC_OTR";
+                                App.filtroHorarioMedico.variebla2 = "TAC_OTR";
 
                                 // MOSTRAR MENSAJE (Miscelanio)
                                 if (App.filtroHorarioMedico.sucursal.Equals("0002"))
@@ -812,7 +812,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
                         return;
 
                     }
-                    if (App.filtroHorarioMedico.sucursal.Equals("0002") && 1 == App.filtroHorarioMedico.indicadorVirtual && App.filtroHorarioMedico.variebla2.Equals("TAP_OTR"))
+                    if (App.filtroHorarioMedico.sucursal.Equals("0002") && 1 == App.filtroHorarioMedico.indicadorVirtual && App.filtroHorarioMedico.variebla2.Equals("TAC_OTR"))
                     {
                         //--MOSTRAR MENSAJE
                         ModelMensajeJson informacion = await miscelanioVariosServiceImpl.mensajPoliPresOtrosInfoConfCita();
@@ -822,7 +822,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
                         return;
 
                     }
-                    if (App.filtroHorarioMedico.sucursal.Equals("0002") && 2 == App.filtroHorarioMedico.indicadorVirtual && App.filtroHorarioMedico.variebla2.Equals("TAP_OTR"))
+                    if (App.filtroHorarioMedico.sucursal.Equals("0002") && 2 == App.filtroHorarioMedico.indicadorVirtual && App.filtroHorarioMedico.variebla2.Equals("TAC_OTR"))
                     {
                         //--MOSTRAR MENSAJE
                         ModelMensajeJson informacion = await miscelanioVariosServiceImpl.mensajPoliTelOtrosInfoConfCita();
@@ -832,7 +832,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
                         return;
 
                     }
-                    if (App.filtroHorarioMedico.sucursal.Equals("0002") && App.filtroHorarioMedico.variebla2.Equals("TAP_OTR"))
+                    if (App.filtroHorarioMedico.sucursal.Equals("0002") && App.filtroHorarioMedico.variebla2.Equals("TAC_OTR"))
                     {
 
                         VwCitaMedicaJson informacionAcceso = new VwCitaMedicaJson();
