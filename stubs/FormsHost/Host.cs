@@ -88,13 +88,15 @@ namespace FormsHost
 
         T Leer<T>(Func<T> f) { T r = default; ui.Send(_ => r = f(), null); return r; }
 
-        // Idle: nothing posted, no HTTP in flight, for a quiet moment (with an overall cap).
+        // Idle: nothing posted, no HTTP in flight, no work queued on the thread pool (continuations on their way to the UI thread), for a quiet moment (with an overall cap).
         void EsperarCalma()
         {
-            for (var t0 = Environment.TickCount64; Environment.TickCount64 - t0 < 30000 && !cerrado; Thread.Sleep(20))
+            long desde = Environment.TickCount64;
+            for (var t0 = desde; Environment.TickCount64 - t0 < 30000 && !cerrado; Thread.Sleep(20))
             {
                 var ahora = Environment.TickCount64;
-                if (ui.Pendientes == 0 && HttpWatch.Instance.EnCurso <= 0 && ahora - ui.Ultima > 250 && ahora - HttpWatch.Instance.Ultima > 250) return;
+                if (ThreadPool.PendingWorkItemCount > 0) desde = ahora;
+                if (ui.Pendientes == 0 && HttpWatch.Instance.EnCurso <= 0 && ahora - ui.Ultima > 250 && ahora - HttpWatch.Instance.Ultima > 250 && ahora - desde > 250) return;
             }
         }
 

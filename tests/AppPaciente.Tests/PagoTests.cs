@@ -87,7 +87,7 @@ namespace AppPaciente.Tests
         {
             using var s = new Sesion();
             var id = AbrirPago(s);
-            Assert.Contains("10:00", s.Run("tap Pagar"));
+            Assert.Matches(@"\n(10:00|09:5\d)\n", s.Run("tap Pagar"));
             Assert.Contains("¿Realizará el pago de su reserva?", s.Run("tap Cancelar Cita"));
             Assert.Contains("(HomePage)", s.Run("answer No"));
             Assert.Equal(5, s.D.Cita(id).estado);
