@@ -33,7 +33,7 @@ namespace AppPaciente.Core.Clinica_Business.Service.Impl
                 antifraud = new Antifraud { merchantDefineData = new MerchantDefineData { MDD4 = correo, MDD21 = "2", MDD32 = persona, MDD33 = "DNI", MDD34 = documento, MDD75 = "Registrado", MDD77 = "3" } }
             };
             string host = modoPrueba ? Constants.pruebaUrlVisaPostCompra : Constants.produccionUrlVisaPostCompra;
-            return Enviar<SessionResponseModel>("https://" + host + "api.ecommerce/v2/ecommerce/token/session/" + merchantId, accessToken, obj);
+            return Enviar<SessionResponseModel>(Constants.protocoloVisa + host + "api.ecommerce/v2/ecommerce/token/session/" + merchantId, accessToken, obj);
         }
 
         private async Task<T> Enviar<T>(string url, string authorization, object objEnt)
