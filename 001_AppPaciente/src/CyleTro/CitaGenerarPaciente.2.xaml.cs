@@ -8,7 +8,6 @@ using Xamarin.Forms.Internals;
 using AppPaciente.CyleTro;
 namespace AppPaciente.CyleTro
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CitaGenerarPaciente : ContentPage
     {
         //button prev date handler
