@@ -73,7 +73,7 @@ namespace AppPaciente.Tests
             s.Run(new[] { "answer Aceptar" }.Concat(Especialidad("MEDICINA GENERAL")).ToArray());
             Assert.Contains("JORGE LUIS CHÁVEZ RUIZ | Sin horarios disponibles | El médico no tiene horarios disponibles.", s.Pantalla);
             Assert.Contains("Debes seleccionar horario de atención.", s.Run("back", "pick cboEspecialidad CARDIOLOGÍA", "tap Buscar", "tap ltEspecialidad#0 Seleccione", "tap ltMedicos#0 Seleccione", "tap Continuar"));
-            Assert.Contains("(CitaGenerarPaciente)", s.Run("answer Aceptar"));
+            Assert.Contains("(CitasMedicos)", s.Run("answer Aceptar")); // the message, then back to the doctors
         }
 
         [Fact]

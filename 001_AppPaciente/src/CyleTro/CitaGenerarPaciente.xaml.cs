@@ -831,7 +831,7 @@ namespace AppPaciente.CyleTro
                 else
                 {
                     MessageNotification.ShowMessageSuccess("Debes seleccionar horario de atención.");
-                    dobleclick = false;
+                    await Navigation.PopAsync();
                 }
             }
             else

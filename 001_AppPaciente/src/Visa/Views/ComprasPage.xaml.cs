@@ -193,9 +193,9 @@ namespace AppPaciente.Visa.Views
                 if (duracionRestante <= 0)
                 {
                     DetenerTemporizador();
+                    MessageNotification.ShowMessageSuccess($"El tiempo de espera para el pago terminó, vuelva al inicio para adquirir su cita.");
                     Device.BeginInvokeOnMainThread(async () =>
                     {
-                        MessageNotification.ShowMessageSuccess($"El tiempo de espera para el pago terminó, vuelva al inicio para adquirir su cita.");
                         await Navigation.PopToRootAsync();
                     });
                 }
