@@ -128,7 +128,8 @@ namespace AppPaciente.Tests
             p = s.Run("answer Cerrar", "select listadoPaciente 1", "tap OnEnviarFormPersonal", "type NombreEntry LUCIA ISABEL", "pick cboMes Octubre", "tap Continuar");
             Assert.Contains("Satisfactoriamente se actualizó.", p);
             Assert.Contains("03/10/2012", s.Run("answer Cerrar", "select listadoPaciente 1"));
-            p = s.Run("tap OnEnviarFormUbicacion", "pick cboProvincia BARRANCA", "pick cboDistrito BARRANCA", "type txtDireccion Jr. Nuevo 1", "tap Registrar");
+            Assert.Contains("Seleccione distrito", s.Run("tap OnEnviarFormUbicacion", "pick cboProvincia BARRANCA", "tap Registrar"));
+            p = s.Run("answer Aceptar", "pick cboDistrito BARRANCA", "type txtDireccion Jr. Nuevo 1", "tap Registrar");
             Assert.Contains("(MisCuentasParientes)", p);
             Assert.Contains("Satisfactoriamente se actualizó.", p);
             Assert.DoesNotContain("Advertencia", p);

@@ -344,6 +344,7 @@ namespace AppPaciente.Maestros
                         personamast = (PersonamastJson)BindingContext;
                         personamast.pais = departamento.pais;
                         personamast.departamento = departamento.departamento;
+                        personamast.provincia = personamast.codigoPostal = personamast.sunatubigeo = null;
                         BindingContext = personamast;
                         //fin del bloque de setear.
 
@@ -394,6 +395,7 @@ namespace AppPaciente.Maestros
                         personamast = (PersonamastJson)BindingContext;
                         personamast.departamento = provincia.id.departamento;
                         personamast.provincia = provincia.id.provincia;
+                        personamast.codigoPostal = personamast.sunatubigeo = null;
                         BindingContext = personamast;
                         //fin del bloque de setear
 
