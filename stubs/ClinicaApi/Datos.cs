@@ -1,8 +1,10 @@
-// Stand-in for the clinic's backend (and, later, the card gateway): the data it holds in memory, seeded from seed.json.
+// Stand-in for the clinic's backend and the card gateway: the data it holds in memory, seeded from seed.json.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
@@ -16,7 +18,7 @@ namespace ClinicaApi
     public class Medico { public int id; public string nombres, apellidos; public int[] especialidades; public string[] sucursales; }
     public class Horario { public int idHorario, medico, especialidad, @virtual, minutos, idServicio; public string sucursal, consultorio, inicio, fin; public int[] dias; }
     public class Tarifa { public string sucursal, monto; public int especialidad, @virtual; }
-    public class Cita { public int idCita, idPaciente, personaReservo, medico, especialidad, @virtual, idHorario, idServicio, estado, dias; public string sucursal, consultorio, tipoPaciente, hora; public DateTime fecha; }
+    public class Cita { public int idCita, idPaciente, personaReservo, medico, especialidad, @virtual, idHorario, idServicio, estado, dias; public string sucursal, consultorio, tipoPaciente, hora, enlace; public DateTime fecha; }
     public class Favorito { public int idMedicoFavorito, persona, idMedico, idEspecialidad, indicadorVirtual; public string sede, estado; }
     public class Mensaje { public string tabla, codigo, mensaje, mensaje2; }
     public class Parametro { public string codigo, texto, descripcion; public decimal numero; }
@@ -43,11 +45,14 @@ namespace ClinicaApi
         public List<Seguro> seguros;
         public List<Correo> correos = new List<Correo>();
         public List<JsonNode> pagos = new List<JsonNode>();
-        public Dictionary<string, int> tokens = new Dictionary<string, int>();
+        public byte[] clave; // signs the tokens; kept in a file beside the seed, so a token stays valid after a restart
 
         public static Datos Cargar(string archivo)
         {
             var d = JsonSerializer.Deserialize<Datos>(File.ReadAllText(archivo), new JsonSerializerOptions { IncludeFields = true, ReadCommentHandling = JsonCommentHandling.Skip });
+            var k = Path.ChangeExtension(archivo, ".key");
+            if (!File.Exists(k)) File.WriteAllBytes(k, RandomNumberGenerator.GetBytes(32));
+            d.clave = File.ReadAllBytes(k);
             foreach (var c in d.citas.Where(c => c.fecha == default))
             {
                 var h = d.Horario(c.idHorario);
@@ -71,6 +76,16 @@ namespace ClinicaApi
         public static string Nombre(Medico m) => m.nombres + " " + m.apellidos;
         public Favorito Favorito(int persona, int medico, int esp, int virt, string sede) =>
             favoritos.Find(f => f.persona == persona && f.idMedico == medico && f.idEspecialidad == esp && f.indicadorVirtual == virt && f.sede == sede);
+        // A token names its person, a random part and their signature over both and the person's document.
+        public string Token(Persona p, string azar) =>
+            $"{p.persona}.{azar}." + Convert.ToHexString(HMACSHA256.HashData(clave, Encoding.UTF8.GetBytes($"{p.persona}.{azar}.{p.documento}")));
+        // The person of a token this server signed, while it still holds that person with the same document; else 0.
+        public int Portador(string tok)
+        {
+            var x = tok.Split('.');
+            var p = x.Length == 3 && int.TryParse(x[0], out var id) ? Persona(id) : null;
+            return p != null && Token(p, x[1]) == tok ? p.persona : 0;
+        }
         public void Enviar(string para, string asunto, string texto) => correos.Add(new Correo { para = para, asunto = asunto, texto = texto });
 
         // Slots of the schedules that pass the filter, from now to 30 days ahead; free when no cita in state 2, 3 or 4 holds the doctor then.

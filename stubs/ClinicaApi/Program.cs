@@ -1,4 +1,4 @@
-// Stand-in for the clinic's backend (and, later, the card gateway): ASP.NET Core minimal API on 127.0.0.1, routes under /api.
+// Stand-in for the clinic's backend and the card gateway: ASP.NET Core minimal API on 127.0.0.1, routes under /api.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -69,15 +69,10 @@ namespace ClinicaApi
             ("POST", "/salud/ubigeo/departamento", Api.Departamentos),
             ("POST", "/salud/ubigeo/provincia", Api.Provincias),
             ("POST", "/salud/ubigeo/distrito", Api.Distritos),
-            // account jobs
-
             // booking jobs
             ("POST", "/salud/regla/policlinico/medico", Api.ReglaPoli),
             ("POST", "/salud/regla/clinica/cardiologia", Api.ReglaCardio),
             ("POST", "/salud/regla/ambasede/pediatria", Api.ReglaPediatria),
-
-            // my appointments
-
         };
         // Called without a token: before login (account creation uses ubigeo and the misc tables too) and the payment record.
         static readonly string[] Libres = { "/login/", "/salud/persona/buscar", "/pago/transaccion/appvisa", "/salud/ubigeo/", "/salud/tablamaestrodetalle/" };
@@ -104,7 +99,7 @@ namespace ClinicaApi
                 var ruta = h.Request.Path.Value ?? "";
                 var tok = h.Request.Headers.Authorization.ToString();
                 int yo;
-                lock (d) d.tokens.TryGetValue(tok.StartsWith("Bearer ") ? tok.Substring(7) : tok, out yo);
+                lock (d) yo = d.Portador(tok.StartsWith("Bearer ") ? tok.Substring(7) : tok);
                 h.Items["yo"] = yo;
                 if (yo == 0 && ruta.StartsWith("/api/") && !Libres.Any(l => ruta.Substring(4).StartsWith(l, StringComparison.OrdinalIgnoreCase)))
                 {
@@ -160,8 +155,7 @@ namespace ClinicaApi
             if (u == null || u.clave != c.S("password")) return new { persona = 0, string1 = "Usuario o contraseña incorrecta" };
             var p = c.D.Persona(u.persona);
             if (u.renovar) return new { u.persona, u.usuario, nombre = p.nombres, string1 = Renovar };
-            var tok = Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
-            c.D.tokens[tok] = u.persona;
+            var tok = c.D.Token(p, Convert.ToHexString(RandomNumberGenerator.GetBytes(12)));
             c.H.Response.Headers.Authorization = "Bearer " + tok;
             return new { u.persona, u.usuario, nombre = p.nombres, string1 = "OK", estado = "A" };
         }
@@ -414,7 +408,7 @@ namespace ClinicaApi
                 tipoPaciente = c.tipoPaciente, perTipoParentesco = c.tipoPaciente,
                 string1 = c.fecha.ToString("yyyy-MM-dd HH:mm:ss tt", Inv), string2 = c.fecha.ToString("dd/MM/yyyy"), string3 = c.fecha.ToString("dd/MM/yyyy"),
                 string4 = c.fecha.ToString("hh:mm tt", Inv), fechaCita = ms, fechaCitaFecha = ms,
-                urlZommCliente = c.@virtual == 2 ? "https://teleconsulta.clinica.example/sala/" + c.idCita : null
+                urlZommCliente = c.enlace
             };
         }
 

@@ -11,9 +11,12 @@ namespace AppPaciente.Tests
             using var s = new Sesion();
             Assert.Contains("(Login)", s.Pantalla);
             Assert.Contains("Sr(a) JUAN CARLOS", s.Entrar());
+            s.Api.StopAsync().Wait();
+            s.Api = ClinicaApi.Server.Start(s.Url); // the backend restarts too: the kept token still serves
             s.Iniciar();
             Assert.Contains("(HomePage)", s.Pantalla);
             Assert.Contains("Sr(a) JUAN CARLOS", s.Pantalla);
+            Assert.Contains("juan.quispe@correo.pe", s.Run("tap MI CUENTA"));
         }
 
         [Fact]

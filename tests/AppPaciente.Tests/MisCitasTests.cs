@@ -7,11 +7,11 @@ namespace AppPaciente.Tests
     // J15 list my appointments, J16 cancel one, J17 the teleconsultation link, J8 the home menu.
     public class MisCitasTests
     {
-        // A cita booked by the titular (1001) for himself or another patient, held by doctor 502 at the site, in the given state and time.
-        static void Cita(Sesion s, int id, string sucursal, int virtual_, int estado, DateTime fecha, int paciente = 1001) => s.D.citas.Add(new Cita
+        // A cita in person at 0001 booked by the titular (1001) for himself or another patient, held by doctor 502, in the given state and time.
+        static void Cita(Sesion s, int id, int estado, DateTime fecha, int paciente = 1001) => s.D.citas.Add(new Cita
         {
-            idCita = id, idPaciente = paciente, personaReservo = 1001, medico = 502, especialidad = 12, sucursal = sucursal, @virtual = virtual_,
-            idHorario = sucursal == "0001" ? 3 : 5, consultorio = sucursal == "0001" ? "105" : "V02", estado = estado, tipoPaciente = "TP_TITU", fecha = fecha
+            idCita = id, idPaciente = paciente, personaReservo = 1001, medico = 502, especialidad = 12, sucursal = "0001", @virtual = 1,
+            idHorario = 3, consultorio = "105", estado = estado, tipoPaciente = "TP_TITU", fecha = fecha
         });
 
         [Fact]
@@ -19,8 +19,8 @@ namespace AppPaciente.Tests
         {
             using var s = new Sesion();
             s.Entrar();
-            Cita(s, 9100, "0001", 1, 2, DateTime.Today.AddDays(3).AddHours(10));
-            Cita(s, 9101, "0001", 1, 2, DateTime.Today.AddDays(4).AddHours(10), 1004);
+            Cita(s, 9100, 2, DateTime.Today.AddDays(3).AddHours(10));
+            Cita(s, 9101, 2, DateTime.Today.AddDays(4).AddHours(10), 1004);
             var p = s.Run("tap MIS CITAS", "pick cboSede 0", "tap Buscar");
             Assert.Contains("RAMOS DIAZ, CARLOS ALBERTO", p);
             Assert.Contains("QUISPE MAMANI, JUAN CARLOS | MIGUEL ÁNGEL SOTO LIMA | MEDICINA GENERAL | Presencial | Cita fecha y hora :", p);
@@ -41,7 +41,7 @@ namespace AppPaciente.Tests
         {
             using var s = new Sesion();
             s.Entrar();
-            var p = s.Run("tap MIS CITAS", "pick cboSede 1", "tap Buscar", "tap listadoPaciente#0 Anular");
+            var p = s.Run("tap MIS CITAS", "pick cboSede 1", "pick cboDependientes QUISPE FLORES, LUCIA", "tap Buscar", "tap listadoPaciente#0 Anular");
             Assert.Contains("alert: Confirmación | Si anula una cita pagada", p);
             Assert.Contains("[SI] [NO]", p);
             s.Run("answer NO");
@@ -57,8 +57,8 @@ namespace AppPaciente.Tests
         {
             using var s = new Sesion();
             s.Entrar();
-            Cita(s, 9100, "0001", 1, 2, DateTime.Now.AddHours(3));
-            Cita(s, 9101, "0001", 1, 2, DateTime.Now.AddDays(3));
+            Cita(s, 9100, 2, DateTime.Now.AddHours(3));
+            Cita(s, 9101, 2, DateTime.Now.AddDays(3));
             Assert.Contains("No puede anular la cita faltando 24 horas", s.Run("tap MIS CITAS", "pick cboSede 0", "tap Buscar", "tap listadoPaciente#0 Anular"));
             Assert.Equal(2, s.D.Cita(9100).estado);
             Assert.Contains("¿Está seguro que desea anular su cita?", s.Run("answer Cerrar", "tap listadoPaciente#1 Anular"));
@@ -72,12 +72,11 @@ namespace AppPaciente.Tests
         {
             using var s = new Sesion();
             s.Entrar();
-            Cita(s, 9100, "0002", 2, 3, DateTime.Today.AddDays(2).AddHours(18));
             var p = s.Run("tap MIS CITAS", "pick cboSede 1", "tap Buscar");
             Assert.Contains("Teleconsulta", p);
             Assert.Contains("El link de teleconsulta aparecerá", p);
-            p = s.Run("tap listadoPaciente#0 https://teleconsulta.clinica.example/sala/9100");
-            Assert.Contains("opened: https://teleconsulta.clinica.example/sala/9100", p);
+            p = s.Run("tap listadoPaciente#0 https://teleconsulta.clinica.example/sala/9004");
+            Assert.Contains("opened: https://teleconsulta.clinica.example/sala/9004", p);
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace AppPaciente.Tests
 {
     public sealed class Sesion : IDisposable
     {
-        public readonly WebApplication Api;
+        public WebApplication Api;
         public readonly string Url, Carpeta;
         public Host Host;
         public string Pantalla;
