@@ -1050,7 +1050,12 @@ namespace AppPaciente.CyleTro
                 grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
                 var texto = new Label { FontSize = 9, HorizontalTextAlignment = TextAlignment.Center, LineBreakMode = LineBreakMode.MiddleTruncation };
                 texto.SetBinding(Label.TextProperty, "bloSemanaTxtDia" + dia);
-                var boton = new Button { FontSize = 9, CornerRadius = 20, WidthRequest = 35, HeightRequest = 35, BorderWidth = 1, VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center, FontAttributes = dia > 4 ? FontAttributes.Bold : FontAttributes.None };
+                var boton = new Button
+                {
+                    FontSize = 9, CornerRadius = 20, WidthRequest = 35, HeightRequest = 35, BorderWidth = 1,
+                    VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Center,
+                    FontAttributes = dia > 4 ? FontAttributes.Bold : FontAttributes.None
+                };
                 boton.SetBinding(Button.TextProperty, "bloSemanaDia" + dia);
                 boton.SetBinding(Button.TextColorProperty, "bloSemanaTextoColorDia" + dia);
                 boton.SetBinding(Button.BorderColorProperty, "bloSemanaBorderDia" + dia);
@@ -1062,7 +1067,12 @@ namespace AppPaciente.CyleTro
             }
             var toque = new TapGestureRecognizer { NumberOfTapsRequired = 1 };
             toque.Tapped += OnFrameTapped;
-            var marco = new Frame { BorderColor = Color.Gray, Margin = new Thickness(1), HasShadow = true, HeightRequest = 80, CornerRadius = 20, IsClippedToBounds = false, OutlineColor = Color.Silver, VerticalOptions = LayoutOptions.CenterAndExpand, Content = new StackLayout { Children = { grid } } };
+            var marco = new Frame
+            {
+                BorderColor = Color.Gray, Margin = new Thickness(1), HasShadow = true, HeightRequest = 80, CornerRadius = 20,
+                IsClippedToBounds = false, OutlineColor = Color.Silver, VerticalOptions = LayoutOptions.CenterAndExpand,
+                Content = new StackLayout { Children = { grid } }
+            };
             marco.GestureRecognizers.Add(toque);
             return new StackLayout { Spacing = 30, Children = { new StackLayout { Children = { marco } } } };
         }
