@@ -251,6 +251,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 			}
 			catch (Exception ex)
 			{
+				MessageNotification.ShowMessageWarning(ex.Message);
 				await Navigation.PopToRootAsync();
 			}
 		}
@@ -290,6 +291,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 			}
 			catch (Exception ex)
 			{
+				MessageNotification.ShowMessageWarning(ex.Message);
 				await Navigation.PopToRootAsync();
 			}
 		}
@@ -325,7 +327,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 			{
 				var p = new VwHorarioMedicoFiltroJson();
 				var objetoSeleccionado = e.SelectedItem as VwHorarioMedicoJson;
-				medicoActual02 = objetoSeleccionado;
+				medicoActual02 = objetoSeleccionado ?? new VwHorarioMedicoJson();
 				App.filtroHorarioMedico.idEspecialidad = objetoSeleccionado.idEspecialidad;
 				App.filtroHorarioMedico.medico = objetoSeleccionado.medico;
 			}
@@ -365,7 +367,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 			vwcw.ultimoUsuario = per.documento;
 			vwcw.fechaAtencion = new DateTime();
 			vwcw.string1 = "APPMOVIL";
-			vwcw.fechaAtencionAPP = DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss");
+			vwcw.fechaAtencionAPP = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss");
 
 			if (medico.idCita > 0)
 			{
