@@ -71,6 +71,9 @@ namespace AppPaciente.Clinica_Views.CyleTro
             }
             catch (Exception e2)
             {
+                popupLoadingView.IsVisible = false;
+                activityIndicator.IsRunning = false;
+                alertDialogService.ShowDialogAsync("Información", "No se pudieron cargar las especialidades: " + e2.Message, "Cerrar");
                 await this.Navigation.PopToRootAsync();
             }
         }
