@@ -136,7 +136,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
             }
             else
             {
-                dobleclick = false;
+                dobleclick = true;
             }
         }
 
