@@ -32,6 +32,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
         public VwTablamaestrodetalleJson selectVwTablamaestrodetalleJson { get; set; }
         public Pridevel.Controllers.ConfigurationController configuration { get; set; } = new Pridevel.Controllers.ConfigurationController();
         public ResponseVisaDto resulVISA { get; set; }
+        private string respuestaProcesada;
         public ConfirmaPagoVISA ()
 		{
 			InitializeComponent ();
@@ -188,9 +189,10 @@ namespace AppPaciente.Clinica_Views.CyleTro
             }
             else
             {
-                if (configuration.Response != null)
+                if (configuration.Response != null && configuration.Response != respuestaProcesada)
                 {
                     JsonConvert.DeserializeObject(configuration.Response);
+                    respuestaProcesada = configuration.Response;
                     resulVISA = JsonConvert.DeserializeObject<ResponseVisaDto>(configuration.Response, new JsonSerializerSettings()
                     {
                         NullValueHandling = NullValueHandling.Ignore,
@@ -240,12 +242,12 @@ namespace AppPaciente.Clinica_Views.CyleTro
                                 filtroCitaPagosLocal.string5 = "Fecha y hora :" + resulVISA.order?.TransactionDate;
                                 filtroCitaPagosLocal.string6 = "Importe transacción :" + resulVISA.dataMap.AMOUNT;
                                 filtroCitaPagosLocal.string7 = "Descripción producto :" + resulVISA.dataMap.ACTION_DESCRIPTION;
-                                filtroCitaPagosLocal.string8 = "Estado :Pagado";
+                                filtroCitaPagosLocal.string8 = "Estado :No pagado";
                                 filtroCitaPagosLocal.tipodocumento = App.filtroCitaPagos.tipodocumento; filtroCitaPagosLocal.docdescripcion = App.filtroCitaPagos.docdescripcion;
                                 filtroCitaPagosLocal.documentoSerie = App.filtroCitaPagos.documentoSerie;
                                 BindingContext = filtroCitaPagosLocal;
                                 icoFalse.IsVisible = true;
-                                MessageNotification.ShowMessageSuccess("No se pudo completar la transacción: " + resulVISA.data.ACTION_DESCRIPTION + " " + resulVISA.order.TransactionDate);
+                                MessageNotification.ShowMessageSuccess("No se pudo completar la transacción: " + resulVISA.data?.ACTION_DESCRIPTION + " " + resulVISA.order?.TransactionDate);
                                 await Navigation.PushAsync(new ConfirmarPago());
                             }
 
