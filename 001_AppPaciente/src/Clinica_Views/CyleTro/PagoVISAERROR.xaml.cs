@@ -38,17 +38,19 @@ namespace AppPaciente.Clinica_Views.CyleTro
             try
             {
                 icoFalse.IsVisible = true;
-                this.filtroCitaPagosLocal.string3 = "Tarjeta marca : " + App.filtroCitaPagos.resulVISA.Data.BRAND;
-                this.filtroCitaPagosLocal.string5 = "Fecha y hora : " + App.filtroHorarioMedicoSeleccion.fechaHoraTexto;
-                this.filtroCitaPagosLocal.string6 = "Motivo de rechazo : " + App.filtroCitaPagos.resulVISA.Data.ACTION_DESCRIPTION;
+                this.filtroCitaPagosLocal.string3 = "Tarjeta marca : " + App.filtroCitaPagos?.resulVISA?.Data?.BRAND;
+                this.filtroCitaPagosLocal.string5 = "Fecha y hora : " + App.filtroHorarioMedicoSeleccion?.fechaHoraTexto;
+                this.filtroCitaPagosLocal.string6 = "Motivo de rechazo : " + App.filtroCitaPagos?.resulVISA?.Data?.ACTION_DESCRIPTION;
                 this.BindingContext = filtroCitaPagosLocal;
                 popupLoadingView.IsVisible = false;
                 activityIndicator.IsRunning = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                this.BindingContext = filtroCitaPagosLocal;
                 popupLoadingView.IsVisible = false;
                 activityIndicator.IsRunning = false;
+                await DisplayAlert("Error", ex.Message, "Aceptar");
             }
         }
 
