@@ -66,13 +66,15 @@ namespace AppPaciente.Clinica_Views.CyleTro
                 await pagoVisaServiceImpl.enviarCorreoCitaPagada(App.filtroCitaPagos.idCita);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
 
                 //Cierre del loading
 
                 popupLoadingView.IsVisible = false;
                 activityIndicator.IsRunning = false;
+
+                await DisplayAlert("Error", ex.Message, "OK");
 
             }
         }
