@@ -164,8 +164,8 @@ namespace AppPaciente.Clinica_Views.Maestros
                             if (entidad.codigo.Equals(objPaciente.tipoDocumento))
                             {
                                 objPaciente.string1 = entidad.descripcion;
-                                dllTipoDocumento.SelectedIndex = entidad.index;
                                 entidad.index = intInd;
+                                dllTipoDocumento.SelectedIndex = entidad.index;
                             }
                             intInd++;
                         }
@@ -239,7 +239,7 @@ namespace AppPaciente.Clinica_Views.Maestros
 
         private async void CboSede_OnSelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cboSede != null && cboSede.SelectedIndex <= cboSede.Items.Count)
+            if (cboSede != null && cboSede.SelectedIndex >= 0 && cboSede.SelectedIndex < cboSede.Items.Count)
             {
                 var seleccion = (System.String)cboSede.SelectedItem;
 
@@ -341,6 +341,7 @@ namespace AppPaciente.Clinica_Views.Maestros
             String val = "";
             String pattern = "";
             var entry = (Entry)sender;
+            val = entry.Text ?? "";
             pattern = @"^[0-9]*$";
             if (!System.Text.RegularExpressions.Regex.IsMatch(val, pattern))
             {
@@ -354,6 +355,7 @@ namespace AppPaciente.Clinica_Views.Maestros
             String val = "";
             String pattern = "";
             var entry = (Entry)sender;
+            val = entry.Text ?? "";
             pattern = @"^[0-9]*$";
             if (!System.Text.RegularExpressions.Regex.IsMatch(val, pattern))
             {
@@ -376,7 +378,7 @@ namespace AppPaciente.Clinica_Views.Maestros
             personamast = new PersonamastJson();
             personamast = (PersonamastJson)this.BindingContext;
 
-            if (textSelect.Length >= 0)
+            if (textSelect.Length > 0)
             {
                 personamast.tipoDocumento = textSelect;
             }
@@ -459,7 +461,7 @@ namespace AppPaciente.Clinica_Views.Maestros
 
                     PersonamastJson objPersonaUpdate = await returnRegistra(App.entidadFiltrosAux.accionActual, App.entidadFiltrosAux.bloquePersona);
 
-                    if (objPersonaUpdate.accion.Equals("OK"))
+                    if ("OK".Equals(objPersonaUpdate.accion))
                     {
                         alertDialogService.ShowDialogAsync("Información", "Satisfactoriamente se actualizó.", "Cerrar");
                         await Navigation.PopAsync();
@@ -582,7 +584,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                         vPersonaPariente.documento = xPersonamast.documento;
                         vPersonaPariente.tipoDocumento = xPersonamast.tipoDocumento;
                         vPersonaPariente.personapariente = App.personoLogiadoActivo.persona;
-                        vPersonaPariente.tipoparentesco = xPersonamast.tipoPersona;
+                        vPersonaPariente.tipoparentesco = xPersonamast.string3;
                         vPersonaPariente.persona = xPersonamast.persona;
                         objPersonaAux = await personamastServiceImpl.validarPariente(vPersonaPariente);
 
@@ -722,8 +724,12 @@ namespace AppPaciente.Clinica_Views.Maestros
                     {
                         existePersona = true;
                     }
+                    else
+                    {
+                        return;
+                    }
                     serverDate = DateTime.ParseExact(ListobjPersonamastJson[0].rutaFirma, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-                    if ((dateActual.Year - serverDate.Year) < 18 && App.entidadFiltrosAux.dependiente.Equals("N"))
+                    if (serverDate.AddYears(18) > dateActual && App.entidadFiltrosAux.dependiente.Equals("N"))
                     {
                         alertDialogService.ShowDialogAsync("Mensaje", "Crear cuenta nueva no está permitido para menores de edad.", "Cerrar");
                         return;
@@ -759,7 +765,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                     {
                         existePersona = true;
                         serverDate = DateTime.ParseExact(ListobjPaciente[0].rutaFirma, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-                        if ((dateActual.Year - serverDate.Year) < 18 && App.entidadFiltrosAux.dependiente.Equals("N"))
+                        if (serverDate.AddYears(18) > dateActual && App.entidadFiltrosAux.dependiente.Equals("N"))
                         {
                             alertDialogService.ShowDialogAsync("Mensaje", "Crear cuenta nueva no está permitido para menores de edad.", "Cerrar");
                             return;
@@ -1074,7 +1080,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                 txtDocumento.IsEnabled = true;
                 PersonamastJson objPersonaUpdate = await returnRegistra(App.entidadFiltrosAux.accionActual, App.entidadFiltrosAux.bloquePersona);
 
-                if (objPersonaUpdate.accion.Equals("OK"))
+                if ("OK".Equals(objPersonaUpdate.accion))
                 {
                     MessageNotification.ShowMessageSuccess("Satisfactoriamente se actualizó.");
                     await Navigation.PopAsync();
