@@ -122,6 +122,7 @@ namespace AppPaciente.Clinica_Views.MenuViews
                     isActionExecuted = false;
                     return;
                 }
+                alertDialogService.ShowDialogAsync("Información", "Ocurrió un error al cargar la información.", "Cerrar");
             }
             
         }
@@ -152,6 +153,7 @@ namespace AppPaciente.Clinica_Views.MenuViews
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
         #endregion
@@ -224,8 +226,11 @@ namespace AppPaciente.Clinica_Views.MenuViews
                 var base64 = Convert.ToBase64String(File.ReadAllBytes(file.Path));
                 Console.WriteLine("Base 64 Encoded File : {0}", base64);
                 var bytes = Convert.FromBase64String(base64);
-                byte[] bytes1 = new byte[file.GetStream().Length];
+                byte[] bytes1;
+                using (var stream = file.GetStream())
+                    bytes1 = new byte[stream.Length];
                 var base641 = Convert.ToBase64String(bytes1);
+                file.Dispose();
             }
         }
 
@@ -281,7 +286,7 @@ namespace AppPaciente.Clinica_Views.MenuViews
         {
             try
             {
-                uri = new Uri("http://xamarin.com");
+                uri = uri ?? new Uri("http://xamarin.com");
                 await Browser.OpenAsync(uri, new BrowserLaunchOptions
                 {
                     LaunchMode = BrowserLaunchMode.SystemPreferred,
