@@ -130,6 +130,18 @@ namespace AppPaciente.Clinica_Views.ModuloCitas
             }
             catch (Exception)
             {
+                Content = new StackLayout
+                {
+                    Padding = 12,
+                    Children = {
+                        new Label
+                        {
+                            Text = "No se pudo cargar la información.",
+                            TextColor = Color.DodgerBlue,
+                            HorizontalOptions = LayoutOptions.Center
+                        }
+                    }
+                };
             }
         }
 
