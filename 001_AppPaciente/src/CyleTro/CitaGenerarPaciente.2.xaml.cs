@@ -55,7 +55,10 @@ namespace AppPaciente.CyleTro
                             i = 0;
                         }
                         //beginning code snippet FOR
-                        newgrid.ColumnDefinitions.Add(new ColumnDefinition { Width = 70 });
+                        if (j == 0)
+                        {
+                            newgrid.ColumnDefinitions.Add(new ColumnDefinition { Width = 70 });
+                        }
 
                         newgrid.Children.Add(new Button
                         {
@@ -71,8 +74,8 @@ namespace AppPaciente.CyleTro
                         //ending code snippet FOR
                         i++;
                         it++;
-                        stackMaster.Children.Add(newgrid);
                     }
+                    stackMaster.Children.Add(newgrid);
 
                     break;
                 }
