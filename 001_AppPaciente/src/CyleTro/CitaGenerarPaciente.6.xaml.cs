@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace AppPaciente.CyleTro
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CitaGenerarPaciente : ContentPage
     {
         public CitaGenerarPaciente()
