@@ -88,7 +88,7 @@ namespace AppPaciente.CyleTro
             {
                 if (this.cboEspecialidad != null)
                 {
-                    if (this.cboEspecialidad.SelectedIndex <= this.cboEspecialidad.Items.Count)
+                    if (this.cboEspecialidad.SelectedIndex >= 0 && this.cboEspecialidad.SelectedIndex < this.cboEspecialidad.Items.Count)
                     {
                         var item = this.cboEspecialidad.SelectedItem;
                         SsGeEspecialidadJson resultado = this.EspecialidadBuscar(item.ToString().Trim());
@@ -150,10 +150,10 @@ namespace AppPaciente.CyleTro
                 validacion = true;
                 MessageNotification.ShowMessageWarning("Seleccione fecha");
             }
-            if (App.filtroHorarioMedico.fechaInicio.Length == 0)
+            if (this.cboEspecialidad.SelectedIndex < 0)
             {
                 validacion = true;
-                MessageNotification.ShowMessageWarning("Seleccione fecha");
+                MessageNotification.ShowMessageWarning("Seleccione especialidad");
             }
             return validacion;
         }
