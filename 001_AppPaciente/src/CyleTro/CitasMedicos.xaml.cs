@@ -53,7 +53,7 @@ namespace AppPaciente.CyleTro
 
             try
             {
-                this.buscarMedicoFavoritoAsync();
+                await this.buscarMedicoFavoritoAsync();
 
             }
             catch (Exception e)
@@ -168,7 +168,7 @@ namespace AppPaciente.CyleTro
 
             }
 
-            this.buscarMedicoFavoritoAsync();
+            await this.buscarMedicoFavoritoAsync();
             this.popupLoadingView.IsVisible = false;
             this.activityIndicator.IsRunning = false;
             medicoActual02 = new VwHorarioMedicoJson();
@@ -253,7 +253,7 @@ namespace AppPaciente.CyleTro
                 }
                 else
                 {
-                    dobleclick = true;
+                    dobleclick = false;
                     alertDialogService.ShowDialogAsync("Información", screenMedico.disponibleDesc, "Cerrar");
                 }
             }
