@@ -16,6 +16,7 @@ namespace AppPaciente.CyleTro
     public partial class ConfirmarCita : ContentPage
     {
         bool dobleclick;
+        bool enviando;
         #region Varibales
         public CitaMedicaServiceImpl citaMedicaServiceImpl;
         readonly IAlertDialogServiceHtml alertDialogServiceHtml;
@@ -178,6 +179,7 @@ namespace AppPaciente.CyleTro
             if (!dobleclick)
             {
                 dobleclick = true;
+                enviando = true;
                 ModelMensajeJson mensaje = new ModelMensajeJson();
                 MA_MiscelaneosDetalle miscelaneosDetalle = new MA_MiscelaneosDetalle();
                 try
@@ -307,14 +309,17 @@ namespace AppPaciente.CyleTro
                         }
                     }
 
+                    enviando = false;
                 }
                 catch (Exception ex)
                 {
+                    enviando = false;
                     MessageNotification.ShowMessageSuccess(ex.Message);
                 }
             }
             else {
-                dobleclick = false;
+                if (!enviando)
+                    dobleclick = false;
             }
         }
     }
