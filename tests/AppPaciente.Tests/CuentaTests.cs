@@ -183,9 +183,10 @@ namespace AppPaciente.Tests
             File.WriteAllBytes(foto, Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4z8AAAAMBAQDJ/pLvAAAAAElFTkSuQmCC"));
             using var s = new Sesion(foto);
             MiCuenta(s);
-            Assert.Contains("*: [QUISPE FLORES, LUCIA]", s.Run("select listadoPaciente 1", "tap listadoPaciente#1 imgPaciente"));
+            Assert.Contains("*: [QUISPE MAMANI, JUAN CARLOS]", s.Run("select listadoPaciente 1", "tap listadoPaciente#1 imgPaciente"));
             var b64 = Convert.ToBase64String(File.ReadAllBytes(foto));
             Assert.Equal(b64, s.D.Persona(1002).imgBase64);
+            Assert.Contains("*: [QUISPE FLORES, LUCIA]", s.Run("select listadoPaciente 1"));
             Assert.Equal(b64, App.personaParentescoDTO.objVwPerParentesco.imgBase64);
             File.Delete(foto);
         }

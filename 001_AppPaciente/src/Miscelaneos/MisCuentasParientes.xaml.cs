@@ -420,8 +420,6 @@ namespace AppPaciente.Miscelaneos
 
             listarParientes = await cwPersonaParentescoServiceImpl.listar(objPersonasParentescoEnvio);
 
-            listarParientes.Reverse();
-
             listadoPaciente.ItemsSource = listarParientes;
 
 
@@ -484,7 +482,7 @@ namespace AppPaciente.Miscelaneos
                 #endregion
 
 
-                lbTipoDocumento.Text = traeDocumento(currentItem?.tipoDocumento.Trim() ?? "");
+                lbTipoDocumento.Text = traeDocumento(currentItem?.tipoDocumento?.Trim() ?? "");
                 lbDocumento.Text = currentItem?.documento ?? "";
                 lbTelefonos.Text = currentItem?.celular ?? "";
                 lbCorreo.Text = currentItem?.correoElectronico ?? "";
@@ -493,8 +491,8 @@ namespace AppPaciente.Miscelaneos
                 lbApellidoPaterno.Text = currentItem?.apellidoPaterno ?? "";
                 lbApellidoMaterno.Text = currentItem?.apellidoMaterno ?? "";
 
-                lbSexo.Text = traeEstadoSexo(currentItem?.sexo.Trim() ?? "");
-                lbEstadoCivil.Text = traeEstadoCivil(currentItem?.estadoCivil.Trim() ?? "");
+                lbSexo.Text = traeEstadoSexo(currentItem?.sexo?.Trim() ?? "");
+                lbEstadoCivil.Text = traeEstadoCivil(currentItem?.estadoCivil?.Trim() ?? "");
 
                 lbNacimiento.Text = currentItem?.string1 ?? "";
                 lbPais.Text = currentItem?.txtPais ?? "";
@@ -546,7 +544,11 @@ namespace AppPaciente.Miscelaneos
                     Console.WriteLine("Base 64 Encoded File : {0}", base64);
 
                     byte[] fileBytes = Convert.FromBase64String(base64);
-                    string base64String = Convert.ToBase64String(new byte[file.GetStream().Length]);
+                    string base64String;
+                    using (var streamFoto = file.GetStream())
+                    {
+                        base64String = Convert.ToBase64String(new byte[streamFoto.Length]);
+                    }
 
                         //actualizar la Imagen
 
@@ -571,6 +573,7 @@ namespace AppPaciente.Miscelaneos
                     return stream;
                 });
 
+                file?.Dispose();
 
             }
             catch (Exception ex)
@@ -622,7 +625,11 @@ namespace AppPaciente.Miscelaneos
                 Console.WriteLine("Base 64 Encoded File : {0}", base64);
 
                 byte[] fileBytes = Convert.FromBase64String(base64);
-                string base64String = Convert.ToBase64String(new byte[file.GetStream().Length]);
+                string base64String;
+                using (var streamFoto = file.GetStream())
+                {
+                    base64String = Convert.ToBase64String(new byte[streamFoto.Length]);
+                }
 
                 //actualizar la Imagen
 
@@ -647,6 +654,7 @@ namespace AppPaciente.Miscelaneos
                 file.Dispose();
                 return stream;
             });
+            file.Dispose();
         }
 
         #endregion
@@ -732,9 +740,16 @@ namespace AppPaciente.Miscelaneos
 
             if (await alertDialogService.ShowDialogConfirmationAsync("Información", "¿Desea eliminar el miembro selecionado?", "NO", "SI"))
             {
-                await cwPersonaParentescoServiceImpl.eliminar(App.personaParentescoDTO);
+                try
+                {
+                    await cwPersonaParentescoServiceImpl.eliminar(App.personaParentescoDTO);
 
-                listaParientes();
+                    await listaParientes();
+                }
+                catch (Exception ex)
+                {
+                    MessageNotification.ShowMessageWarning(ex.Message);
+                }
             }
 
         }
