@@ -90,7 +90,7 @@ namespace AppPaciente.Miscelaneos
             }
             catch (Exception e1)
             {
-
+                await DisplayAlert("Aviso", "No se pudo actualizar la lista de médicos favoritos.", "OK");
             }
 
         }
@@ -134,6 +134,8 @@ namespace AppPaciente.Miscelaneos
                 var vwCwPersonaParentescoEnvio = new VwCwPersonaParentescoEnvio();
                 vwCwPersonaParentescoEnvio.personapariente = App.personoLogiadoActivo.persona;
                 vwCwPersonaParentescoEnvio.estadoParentesco = "A";
+                try
+                {
                 var perfilPaciente = (await cwPersonaParentescoServiceImpl.listar(vwCwPersonaParentescoEnvio)).Skip(0).FirstOrDefault();
                 if (perfilPaciente != null)
                 {
@@ -158,10 +160,15 @@ namespace AppPaciente.Miscelaneos
                     dobleclick = false;
                     return;
                 }
+                }
+                catch (Exception)
+                {
+                    dobleclick = false;
+                }
             }
             else
             {
-                dobleclick = false;
+                return;
             }
 
         }
