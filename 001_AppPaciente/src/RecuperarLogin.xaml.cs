@@ -149,6 +149,7 @@ namespace AppPaciente
             {
                 popupLoadingView.IsVisible = false; // Ocultar el popup de carga
                 activityIndicator.IsRunning = false;
+                alertDialogService.ShowDialogAsync("Información", "No se pudo recuperar la contraseña, intente nuevamente", "Cerrar");
             }
 
 
