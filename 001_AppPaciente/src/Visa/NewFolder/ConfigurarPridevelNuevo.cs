@@ -33,8 +33,8 @@ namespace AppPaciente.Visa.NewFolder
             , PersonamastJson personoLogiadoActivo
             , VwHorarioMedicoFiltroJson filtroHorarioMedico)
         {
-            // Any exception below ends here and only shows the support message, so Configuration
-            // keeps whatever parts were set before the failure.
+            // Any exception below shows the support message and is then passed on to the caller,
+            // so a partly built Configuration is not used as if it were complete.
             try
             {
                 string produccion = "";
@@ -185,6 +185,7 @@ namespace AppPaciente.Visa.NewFolder
             catch (Exception)
             {
                 MessageNotification.ShowMessageSuccess("No hay comunicación con VISA, consulte a soporte ");
+                throw;
             }
         }
     }
