@@ -143,6 +143,7 @@ namespace AppPaciente.Visa.Services
             catch (Exception ex)
             {
                MessageNotification.ShowMessageSuccess("No hay comunicación con VISA, consulte a soporte ");
+               throw;
             }
         }
 
