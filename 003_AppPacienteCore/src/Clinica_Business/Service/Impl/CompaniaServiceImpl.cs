@@ -15,9 +15,18 @@ namespace AppPaciente.Core.Clinica_Business.Service.Impl
     {
         public override DateTime Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
         {
+            if (reader.TokenType == JsonTokenType.Null)
+            {
+                return default(DateTime);
+            }
             string dateTime = reader.GetString();
             dateTime = dateTime.Replace("/Date(", "");
             dateTime = dateTime.Replace(")/", "");
+            int sufijo = dateTime.Length > 1 ? dateTime.IndexOfAny(new[] { '+', '-' }, 1) : -1;
+            if (sufijo > 0)
+            {
+                dateTime = dateTime.Substring(0, sufijo);
+            }
             long d = Convert.ToInt64(dateTime);
             return DateTimeOffset.FromUnixTimeMilliseconds(d).UtcDateTime;
         }
