@@ -60,12 +60,16 @@ namespace AppPaciente.Core.Clinica_Business.Service.Impl
             objConsulta.cantidad = "150MG";
             objConsulta.tipoReceta = "";
 
+            listaReceta.Add(objConsulta);
+
             objConsulta = new SSConsultaExternaReceta();
             objConsulta.idConsultaExterna = "2";
             objConsulta.medicamento = "CLORHIDRATO DE FLUOXETINA 20MG";
             objConsulta.dosis = "1 veces días";
             objConsulta.cantidad = "20MG";
             objConsulta.tipoReceta = "";
+
+            listaReceta.Add(objConsulta);
 
             objConsulta = new SSConsultaExternaReceta();
             objConsulta.idConsultaExterna = "2";
