@@ -77,6 +77,7 @@ namespace AppPaciente.Core.Clinica_Business.Service.Impl
             catch (Exception ex)
             {
                 Debug.WriteLine(@"ERROR {0}", ex.Message);
+                throw;
             }
             return null;
         }
