@@ -20,15 +20,15 @@ namespace AppPaciente.Core.Clinica_Persistence.Domain
             //CLINICA
             //PRES
             if (codigoSede.Equals("0001") && modalidad == 1 && tipoPaciente.Equals("TAC_SEG"))
-                return Constants.MISDET_MSJCITA_POLICLINICO_TELECONSULTA_PARTICULAR_INFO_PREVIO_PAGO_1;
+                return Constants.MISDET_MSJCITA_CLINICA_SEGURO_INFO_PREVIO_PAGO_1;
             else if (codigoSede.Equals("0001") && modalidad == 1 && tipoPaciente.Equals("TAC_PAR"))
-                return Constants.MISDET_MSJCITA_POLICLINICO_TELECONSULTA_PARTICULAR_INFO_PREVIO_PAGO_1;
+                return Constants.MISDET_MSJCITA_CLINICA_PARTICULAR_INFO_PREVIO_PAGO_1;
             else if (codigoSede.Equals("0001") && modalidad == 1 && tipoPaciente.Equals("TAC_OTR"))
                 return Constants.MISDET_MSJCITA_POLICLINICO_TELECONSULTA_PARTICULAR_INFO_PREVIO_PAGO_1;
 
             //TELE
             else if (codigoSede.Equals("0001") && modalidad == 2 && tipoPaciente.Equals("TAC_SEG"))
-                return Constants.MISDET_MSJCITA_POLICLINICO_TELECONSULTA_PARTICULAR_INFO_PREVIO_PAGO_1;
+                return Constants.MISDET_MSJCITA_CLINICA_TELECONSULTA_SEGURO_INFO_PAGO_1;
             else if (codigoSede.Equals("0001") && modalidad == 2 && tipoPaciente.Equals("TAC_PAR"))
                 return Constants.MISDET_MSJCITA_POLICLINICO_TELECONSULTA_PARTICULAR_INFO_PREVIO_PAGO_1;
             else if (codigoSede.Equals("0001") && modalidad == 2 && tipoPaciente.Equals("TAC_OTR"))
@@ -37,11 +37,11 @@ namespace AppPaciente.Core.Clinica_Persistence.Domain
             //AMB POLICLINICO
             //PRES
             else if (codigoSede.Equals("0002") && modalidad == 1 && tipoPaciente.Equals("TAC_SEG"))
-                return Constants.MISDET_MSJCITA_POLICLINICO_TELECONSULTA_PARTICULAR_INFO_PREVIO_PAGO_1;
+                return Constants.MISDET_MSJCITA_POLICLINICO_PRESENCIAL_PARTICULAR_INFO_PREVIO_PAGO_1;
             else if (codigoSede.Equals("0002") && modalidad == 1 && tipoPaciente.Equals("TAC_PAR"))
-                return Constants.MISDET_MSJCITA_POLICLINICO_TELECONSULTA_PARTICULAR_INFO_PREVIO_PAGO_1;
+                return Constants.MISDET_MSJCITA_POLICLINICO_PRESENCIAL_PARTICULAR_INFO_PREVIO_PAGO_1;
             else if (codigoSede.Equals("0002") && modalidad == 1 && tipoPaciente.Equals("TAC_OTR"))
-                return Constants.MISDET_MSJCITA_POLICLINICO_TELECONSULTA_PARTICULAR_INFO_PREVIO_PAGO_1;
+                return Constants.MISDET_MSJCITA_POLICLINICO_PRESENCIAL_PARTICULAR_INFO_PREVIO_PAGO_1;
 
             //TELE
             else if (codigoSede.Equals("0002") && modalidad == 2 && tipoPaciente.Equals("TAC_SEG"))
