@@ -79,6 +79,8 @@ namespace AppPaciente.Tests
         {
             using var s = new Sesion();
             Assert.Contains("no está permitido para menores de edad", s.Run("tap Crear una cuenta nueva", "type txtDocumento 71234567", "tap Validar"));
+            s.D.Persona(1004).fechaNacimiento = (DateTime.Today.Year - 18) + "-12-31";
+            Assert.Contains("no está permitido para menores de edad", s.Run("answer Cerrar", "back", "tap Crear una cuenta nueva", "type txtDocumento 42345678", "tap Validar"));
             s.Run("answer Cerrar", "back", "tap Crear una cuenta nueva", "type txtDocumento 48765432", "tap Validar", "type CorreoEntry ana@correo.com",
                 "type Correo02Entry otra@correo.com", "type CelularEntry 999888777", "type contrasena0 Nueva123", "type contrasena1 Nueva124");
             Assert.Contains("Deben coincidir el correo electrónico y confirmar correo", s.Run("tap Continuar"));

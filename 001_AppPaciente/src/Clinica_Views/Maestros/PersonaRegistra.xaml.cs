@@ -870,7 +870,7 @@ namespace AppPaciente.Clinica_Views.Maestros
 
 
                         dateRutaFirma = DateTime.ParseExact(personaBuscar[0].rutaFirma, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-                        if ((dateActual.Year - dateRutaFirma.Year) < 18 && App.entidadFiltrosAux.dependiente.Equals("N"))
+                        if (dateRutaFirma.AddYears(18) > dateActual && App.entidadFiltrosAux.dependiente.Equals("N"))
                         {
                             alertDialogService.ShowDialogAsync("Mensaje", "Crear cuenta nueva no está permitido para menores de edad.", "Cerrar");
                             return;
@@ -971,7 +971,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                             dateRutaFirma = DateTime.ParseExact(object02[0].rutaFirma, "yyyy-MM-dd", CultureInfo.InvariantCulture);
 
 
-                            if ((dateActual.Year - dateRutaFirma.Year) < 18 && App.entidadFiltrosAux.dependiente.Equals("N"))
+                            if (dateRutaFirma.AddYears(18) > dateActual && App.entidadFiltrosAux.dependiente.Equals("N"))
                             {
                                 alertDialogService.ShowDialogAsync("Mensaje", "Crear cuenta nueva no está permitido para menores de edad.", "Cerrar");
                                 return;
