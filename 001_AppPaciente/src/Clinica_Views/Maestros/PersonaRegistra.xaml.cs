@@ -415,7 +415,7 @@ namespace AppPaciente.Clinica_Views.Maestros
             personamast = new PersonamastJson();
             personamast = (PersonamastJson)BindingContext;
 
-            if (textSelect.Length >= 0)
+            if (textSelect.Length > 0)
             {
                 personamast.tipoDocumento = textSelect;
             }
@@ -495,7 +495,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                     dllTipoDocumento.IsEnabled = true;
                     txtDocumento.IsEnabled = true;
                     PersonamastJson objrConfirma = await returnRegistra(App.entidadFiltrosAux.accionActual, App.entidadFiltrosAux.bloquePersona);
-                    if (objrConfirma.accion.Equals("OK"))
+                    if ("OK".Equals(objrConfirma.accion))
                     {
                         alertDialogService.ShowDialogAsync("Información", "Satisfactoriamente se actualizó.", "Cerrar");
                         await Navigation.PopAsync();
@@ -745,7 +745,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                     dllTipoDocumento.IsEnabled = true;
                     txtDocumento.IsEnabled = true;
                     PersonamastJson objrConfirma = await returnRegistra(App.entidadFiltrosAux.accionActual, App.entidadFiltrosAux.bloquePersona);
-                    if (objrConfirma.accion.Equals("OK"))
+                    if ("OK".Equals(objrConfirma.accion))
                     {
                         alertDialogService.ShowDialogAsync("Información", "Satisfactoriamente se actualizó.", "Cerrar");
                         await Navigation.PopAsync();
@@ -1467,7 +1467,7 @@ namespace AppPaciente.Clinica_Views.Maestros
                 dllTipoDocumento.IsEnabled = true;
                 txtDocumento.IsEnabled = true;
                 PersonamastJson objrConfirma = await returnRegistra(App.entidadFiltrosAux.accionActual, App.entidadFiltrosAux.bloquePersona);
-                if (objrConfirma.accion.Equals("OK"))
+                if ("OK".Equals(objrConfirma.accion))
                 {
                     Core.Utilitarios.MessageNotification.ShowMessageSuccess("Satisfactoriamente se actualizó.");
                     await Navigation.PopAsync();
