@@ -152,7 +152,7 @@ namespace AppPaciente.Maestros
 
         private async void CboSede_OnSelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cboSede != null && cboSede.SelectedIndex <= cboSede.Items.Count)
+            if (cboSede != null && cboSede.SelectedIndex >= 0 && cboSede.SelectedIndex < cboSede.Items.Count)
             {
                 String sede = (String)cboSede.SelectedItem;
 
