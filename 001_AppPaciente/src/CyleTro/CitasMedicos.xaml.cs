@@ -153,7 +153,7 @@ namespace AppPaciente.CyleTro
                 ultimoUsuario = App.personoLogiadoActivo.documento,
                 fechaAtencion = new DateTime(),
                 string1 = "APPMOVIL",
-                fechaAtencionAPP = DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss")
+                fechaAtencionAPP = DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss")
             };
 
 
