@@ -836,7 +836,7 @@ namespace AppPaciente.CyleTro
             }
             else
             {
-                dobleclick = false;
+                dobleclick = true;
             }
         }
 

@@ -230,7 +230,7 @@ namespace AppPaciente.CyleTro
             }
             else 
             {
-                dobleclick = false;
+                dobleclick = true;
             }
 
         }
@@ -259,7 +259,7 @@ namespace AppPaciente.CyleTro
             }
             else
             {
-                dobleclick = false;
+                dobleclick = true;
             }
         }
 

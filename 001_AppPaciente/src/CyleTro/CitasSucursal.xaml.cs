@@ -175,7 +175,7 @@ namespace AppPaciente.CyleTro
             }
             else
             {
-                dobleclick = false;
+                dobleclick = true;
             }
 
         }

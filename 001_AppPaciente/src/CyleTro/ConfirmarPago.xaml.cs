@@ -202,7 +202,7 @@ namespace AppPaciente.CyleTro
             }
             else
             {
-                dobleclick = false;
+                dobleclick = true;
             }
             /*PRIDEVEL*/
         }

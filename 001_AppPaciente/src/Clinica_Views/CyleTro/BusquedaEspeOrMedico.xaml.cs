@@ -313,7 +313,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 			}
 			else
 			{
-				dobleclick = false;
+				dobleclick = true;
 			}
 		}
 
@@ -481,7 +481,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
 			}
 			else
 			{
-				dobleclick = false;
+				dobleclick = true;
 			}
 		}
 

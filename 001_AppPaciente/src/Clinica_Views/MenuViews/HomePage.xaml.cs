@@ -169,7 +169,7 @@ namespace AppPaciente.Clinica_Views.MenuViews
             }
             else
             {
-                dobleclick = false;
+                dobleclick = true;
 
             }
         }
@@ -243,7 +243,7 @@ namespace AppPaciente.Clinica_Views.MenuViews
             }
             else
             {
-                dobleclick = false;
+                dobleclick = true;
             }
         }
 
@@ -274,7 +274,7 @@ namespace AppPaciente.Clinica_Views.MenuViews
             }
             else
             {
-                dobleclick = false;
+                dobleclick = true;
             }
         }
 
