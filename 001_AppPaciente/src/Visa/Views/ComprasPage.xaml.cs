@@ -113,7 +113,7 @@ namespace AppPaciente.Visa.Views
                                 }
                                 else
                                 {
-                                    MessageNotification.ShowMessageSuccess("No se pudo completar la transacción: " + resulVISA.dataMap.ACTION_DESCRIPTION + " " + resulVISA.order.TransactionDate);
+                                    MessageNotification.ShowMessageSuccess("No se pudo completar la transacción: " + resulVISA.dataMap.ACTION_DESCRIPTION + " " + resulVISA.order?.TransactionDate);
                                 }
                             }
                             else if (resulVISA.Data.ACTION_CODE != null)
