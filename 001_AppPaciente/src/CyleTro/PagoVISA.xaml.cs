@@ -359,7 +359,7 @@ namespace AppPaciente.CyleTro
                                         filtroCitaPagosLocal.string5 = "Fecha y hora :" + filtroCitaPagosLocal.unitTotal;
                                         filtroCitaPagosLocal.string6 = "Importe transacción :" + resulVISA.dataMap.AMOUNT;
                                         filtroCitaPagosLocal.string7 = "Descripción producto :" + resulVISA.dataMap.ACTION_DESCRIPTION;
-                                        filtroCitaPagosLocal.string8 = "Estado :Pagado";
+                                        filtroCitaPagosLocal.string8 = "Estado :No pagado";
 
                                         filtroCitaPagosLocal.tipodocumento = App.filtroCitaPagos.tipodocumento;
                                         filtroCitaPagosLocal.docdescripcion = App.filtroCitaPagos.docdescripcion;
@@ -369,10 +369,9 @@ namespace AppPaciente.CyleTro
 
 
                                         icoFalse.IsVisible = true;
-                                        // This message reads data and order, not dataMap. If
-                                        // either is null, the inner catch swallows the exception
-                                        // and no message appears.
-                                        MessageNotification.ShowMessageSuccess("No se pudo completar la transacción: " + resulVISA.data.ACTION_DESCRIPTION + " " + resulVISA.order.TransactionDate);
+                                        // This message reads data and order, not dataMap. Either may
+                                        // be missing from a declined answer, so neither is required.
+                                        MessageNotification.ShowMessageSuccess("No se pudo completar la transacción: " + resulVISA.data?.ACTION_DESCRIPTION + " " + resulVISA.order?.TransactionDate);
                                     }
 
                                 }
