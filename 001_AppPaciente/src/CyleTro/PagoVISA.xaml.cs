@@ -45,6 +45,7 @@ namespace AppPaciente.CyleTro
         public List<VwTablamaestrodetalleJson> listadoComprobante { get; set; }
         public VwTablamaestrodetalleJson selectVwTablamaestrodetalleJson { get; set; }
         public ResponseVisaDto resulVISA { get; set; }
+        private string respuestaProcesada;
         public ICommand TapCommand => new Command<string>(url => OpenBrowser(url));
 
         /// <summary>
@@ -283,13 +284,14 @@ namespace AppPaciente.CyleTro
 
                     // A null Response leaves the page unchanged. This is the case when the card
                     // form returns without a result.
-                    if ((configuration.Response != null))
+                    if ((configuration.Response != null) && configuration.Response != respuestaProcesada)
                     {
                         try
                         {
                             // Malformed JSON throws here. The inner catch then returns without
                             // changing the page.
                             var responseTemporal = JsonConvert.DeserializeObject(configuration.Response);
+                            respuestaProcesada = configuration.Response;
                             // Extra gateway fields are ignored, and any untyped JSON numbers parse
                             // as decimal rather than double.
                             resulVISA = JsonConvert.DeserializeObject<ResponseVisaDto>(configuration.Response,
@@ -313,8 +315,8 @@ namespace AppPaciente.CyleTro
                                     // rejection branch.
                                     if (resulVISA.dataMap.ACTION_CODE.Equals("000"))
                                     {
-                                        // Response is never cleared, so any later appearance
-                                        // outside state "P" evaluates the same response again.
+                                        // Response is never cleared; respuestaProcesada keeps a later
+                                        // appearance outside state "P" from evaluating it again.
                                         App.personoLogiadoActivo.estadoVISA = "A";
                                         filtroCitaPagosLocal.resulVISA = resulVISA;
 
