@@ -9,7 +9,6 @@ using Rg.Plugins.Popup.Extensions;
 
 namespace AppPaciente.CyleTro
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CitaGenerarPaciente : ContentPage
     {
         public CitaGenerarPaciente()
