@@ -89,6 +89,7 @@ namespace AppPaciente.Tests
             var p = HastaTres(s, "48765432", (DateTime.Today.Year - 10).ToString());
             Assert.Contains("(PersonaRegistraDos)", p);
             Assert.Contains("no está permitido para menores de edad", p);
+            Assert.Contains("no está permitido para menores de edad", s.Run("answer Cerrar", "type txtDia 31", "pick cboMes Diciembre", "type txtAno " + (DateTime.Today.Year - 18), "tap Continuar"));
             Assert.Null(s.D.Usuario("48765432"));
         }
 

@@ -340,7 +340,7 @@ namespace AppPaciente.Maestros
                 DateTime dateToCompare;
                 DateTime now = DateTime.Now;
                 dateToCompare = DateTime.ParseExact(personaReturn.fechaNacimiento, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-                if (now.Year - dateToCompare.Year < 18 && App.entidadFiltrosAux.dependiente.Equals("N") && App.entidadFiltrosAux.accionActual.Equals("N"))
+                if (dateToCompare.AddYears(18) > now && App.entidadFiltrosAux.dependiente.Equals("N") && App.entidadFiltrosAux.accionActual.Equals("N"))
                 {
                     valida = false;
                     alertDialogService.ShowDialogAsync("Mensaje", "Crear cuenta nueva no está permitido para menores de edad.", "Cerrar");
