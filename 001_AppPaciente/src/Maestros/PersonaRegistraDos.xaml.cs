@@ -33,7 +33,7 @@ namespace AppPaciente.Maestros
 
         private readonly IAlertDialogService alertDialogService;
 
-        static List<AppPaciente.Core.Clinica_Persistence.Domain.Documentos> _allCheeses;
+        static List<AppPaciente.Core.Clinica_Persistence.Domain.Documentos> _allDocumentos;
 
         public PersonaRegistraDos()
         {

@@ -89,9 +89,9 @@ namespace AppPaciente.Clinica_Views.Maestros
         {
             get
             {
-                if (_allCheeses == null)
+                if (_allDocumentos == null)
                 {
-                    _allCheeses = new List<Documentos>
+                    _allDocumentos = new List<Documentos>
                     {
                             new Documentos(){codigo="D",tipodocumento="D",descripcion="DNI"},
                             new Documentos(){codigo="C",tipodocumento="C",descripcion="Carnet de Extranjeria"},
@@ -99,11 +99,11 @@ namespace AppPaciente.Clinica_Views.Maestros
                     };
                 }
 
-                return _allCheeses;
+                return _allDocumentos;
             }
         }
 
-        static List<Documentos> _allCheeses;
+        static List<Documentos> _allDocumentos;
         async Task funcionApearing()
         {
 

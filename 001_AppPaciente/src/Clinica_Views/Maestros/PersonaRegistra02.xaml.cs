@@ -38,7 +38,7 @@ namespace AppPaciente.Clinica_Views.Maestros
             alertDialogServicePDF = DependencyService.Get<IAlertDialogServicePDF>();
         }
 
-        private static List<Documentos> _allCheeses;
+        private static List<Documentos> _allDocumentos;
 
         public List<Documentos> tipoDocumento { get; set; }
         public PersonamastJson personamast { get; set; }
@@ -68,16 +68,16 @@ namespace AppPaciente.Clinica_Views.Maestros
         {
             get
             {
-                if (_allCheeses == null)
+                if (_allDocumentos == null)
                 {
-                    _allCheeses = new List<Documentos> {
+                    _allDocumentos = new List<Documentos> {
                         new Documentos{codigo="D",tipodocumento="D", descripcion="DNI"},
                         new Documentos{codigo="C",tipodocumento="C", descripcion="Carnet de Extranjeria"},
                         new Documentos{codigo="P",tipodocumento="P", descripcion="Pasaporte"},
                     };
                 }
 
-                return _allCheeses;
+                return _allDocumentos;
             }
         }
 
