@@ -7,7 +7,6 @@ using AppPaciente.Core.Utilitarios;
 using AppPaciente.Visa.Services;
 using AppPaciente.Visa.Views;
 using Xamarin.Forms.Xaml;
-using AppPaciente.Visa.NewFolder;
 using System.Linq;
 
 namespace AppPaciente.CyleTro

@@ -1,8 +1,7 @@
-namespace AppPaciente.Visa.NewFolder
+namespace AppPaciente.Visa.Services
 {
     using AppPaciente.Core.Clinica_Persistence.Domain;
     using AppPaciente.Core.Utilitarios;
-    using AppPaciente.Visa.Services;
     using System;
     using System.Collections.Generic;
     using System.Threading.Tasks;
