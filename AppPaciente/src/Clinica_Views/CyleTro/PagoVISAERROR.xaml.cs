@@ -45,12 +45,10 @@ namespace AppPaciente.Clinica_Views.CyleTro
                 popupLoadingView.IsVisible = false;
                 activityIndicator.IsRunning = false;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                this.BindingContext = filtroCitaPagosLocal;
                 popupLoadingView.IsVisible = false;
                 activityIndicator.IsRunning = false;
-                await DisplayAlert("Error", ex.Message, "Aceptar");
             }
         }
 
