@@ -96,8 +96,8 @@ namespace AppPaciente
                         resPersonamastJson = await _personamastServiceImpl.personaBuscar(personamastJson);
 
                         if(resPersonamastJson != null) {
-                            App.personoLogiadoActivo.correoElectronico = resPersonamastJson.correoElectronico.Trim();
-                            App.personoLogiadoActivo.apellidomaterno = resPersonamastJson.apellidomaterno.Trim();
+                            App.personoLogiadoActivo.correoElectronico = resPersonamastJson.correoElectronico?.Trim();
+                            App.personoLogiadoActivo.apellidomaterno = resPersonamastJson.apellidomaterno?.Trim();
                             App.personoLogiadoActivo.apellidopaterno = resPersonamastJson.apellidopaterno.Trim();
                             string tipoDocumento = UtilesCommons.tipoDocumentoUnDigit(validarPersona.string1);
                             App.personoLogiadoActivo.nombres = App.usuarioActivo.nombre.Trim();
@@ -114,7 +114,7 @@ namespace AppPaciente
                         App.personoLogiadoActivo.nombrecompleto = App.usuarioActivo.nombre;
                         App.personoLogiadoActivo.persona = App.usuarioActivo.persona;
                         App.personoLogiadoActivo.documento = App.usuarioActivo.usuario;
-                        App.personoLogiadoActivo.claveUsuario = validarPersona.claveUsuario;
+                        App.personoLogiadoActivo.claveUsuario = null;
 
 
 
@@ -166,6 +166,7 @@ namespace AppPaciente
             {
                 popupLoadingView.IsVisible = false;
                 activityIndicator.IsRunning = false;
+                alertDialogService.ShowDialogAsync("Información", ex.Message, "Cerrar");
             }
         }
 

@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace AppPaciente.Tests
@@ -11,6 +12,7 @@ namespace AppPaciente.Tests
             using var s = new Sesion();
             Assert.Contains("(Login)", s.Pantalla);
             Assert.Contains("Sr(a) JUAN CARLOS", s.Entrar());
+            Assert.DoesNotContain("Clave123", File.ReadAllText(Path.Combine(s.Carpeta, "properties.json"))); // the kept session holds no password
             s.Api.StopAsync().Wait();
             s.Api = ClinicaApi.Server.Start(s.Url); // the backend restarts too: the kept token still serves
             s.Iniciar();
