@@ -56,7 +56,11 @@ namespace AppPaciente.Tests
             Assert.Contains("(CitasPoliAviso)", s.Run("tap AGENDAR CITA", "tap Consultorio Las Palmeras", "tap Buscar cita"));
             s.Run(Tipos("Consultorio Las Palmeras", "Particular", 1).Skip(3).Concat(new[] { "check Medicos", "type BuscadorTexto soto", "tap Buscar", "tap ltMedicos#0 Seleccione" }).Concat(Turno(t)).ToArray());
             Assert.Contains("QUISPE FLORES, LUCIA", s.Pantalla);
+            var mensajes = s.D.mensajes;
+            s.D.mensajes = null; // the message service fails: the payment page still opens
             Assert.Contains("(ConfirmarPago)", s.Run("tap Confirmar"));
+            Assert.DoesNotContain("error:", s.Pantalla);
+            s.D.mensajes = mensajes;
             Assert.Contains("Paciente : QUISPE FLORES, LUCIA", s.Pantalla);
             Assert.Equal(2, s.D.citas.Single(x => x.fecha == t && x.medico == 502 && x.idPaciente == 1002).estado);
         }

@@ -8,6 +8,7 @@ using AppPaciente.Visa.Services;
 using AppPaciente.Visa.Views;
 using Xamarin.Forms.Xaml;
 using System.Linq;
+using System.Threading.Tasks;
 
 namespace AppPaciente.CyleTro
 {
@@ -113,7 +114,7 @@ namespace AppPaciente.CyleTro
                 popupLoadingView.IsVisible = false;
                 activityIndicator.IsRunning = false;
                 BindingContext = objEntidad;
-                mostrarMensajeAsync();
+                await mostrarMensajeAsync();
             }
             catch (System.Exception)
             {
@@ -122,7 +123,7 @@ namespace AppPaciente.CyleTro
             }
         }
 
-        private async void mostrarMensajeAsync()
+        private async Task mostrarMensajeAsync()
         {
             var sucursal = App.filtroHorarioMedico.sucursal;
             var indicadorVirtual = App.filtroHorarioMedico.indicadorVirtual;
@@ -227,7 +228,11 @@ namespace AppPaciente.CyleTro
             NoSeguro.IsVisible = false;
             montoPagarSeguro.Text = "";
 
-            vwCitaMedicaJson.tipoPacientePago = 5;
+            if (vwCitaMedicaJson != null)
+            {
+                vwCitaMedicaJson.tipoPacientePago = 5;
+                App.filtroCitaPagos.unitTotal = montoPagarSeguro.Text;
+            }
 
             listVwCwListarsegurosJson = await miscelanioVariosServiceImpl.listarSeguros(new VwCwListarsegurosJson());
             if (listVwCwListarsegurosJson != null)
@@ -279,7 +284,7 @@ namespace AppPaciente.CyleTro
             {
                 MessageNotification.ShowMessageWarning("Seleccione, compañia de seguros");
             }
-            else
+            else if (vwCitaMedicaJson != null)
             {
                 PacienteSitesDTO rpta = new PacienteSitesDTO();
                 PacienteSites pac = new PacienteSites();
