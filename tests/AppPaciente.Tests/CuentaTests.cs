@@ -140,6 +140,23 @@ namespace AppPaciente.Tests
             Assert.Equal(("LUCIA ISABEL", "150201"), (s.D.Persona(1002).nombres, s.D.Persona(1002).distrito));
         }
 
+        // The server stops answering: the personal-data and location pages say so and stay open.
+        [Fact]
+        public void J18a_sin_servidor_guardar_avisa_el_error()
+        {
+            using var s = new Sesion();
+            MiCuenta(s);
+            s.Run("select listadoPaciente 1", "tap OnEnviarFormPersonal");
+            s.Api.StopAsync().Wait();
+            Assert.Contains("alert: Advertencia", s.Run("tap Continuar"));
+            Assert.Contains("(PersonaRegistraDos)", s.Pantalla);
+            s.Api = ClinicaApi.Server.Start(s.Url);
+            s.Run("answer Aceptar", "back", "tap OnEnviarFormUbicacion");
+            s.Api.StopAsync().Wait();
+            Assert.Contains("alert: Advertencia", s.Run("tap Registrar"));
+            Assert.Contains("(PersonaRegistraTres)", s.Pantalla);
+        }
+
         [Fact]
         public void J18a_la_clave_nueva_debe_repetirse()
         {

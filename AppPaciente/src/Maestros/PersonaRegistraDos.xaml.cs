@@ -274,8 +274,9 @@ namespace AppPaciente.Maestros
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageNotification.ShowMessageWarning(ex.Message);
             }
 
         }

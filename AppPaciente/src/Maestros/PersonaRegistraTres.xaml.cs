@@ -536,6 +536,7 @@ namespace AppPaciente.Maestros
             }
             catch (Exception ex)
             {
+                MessageNotification.ShowMessageWarning(ex.Message);
             }
         }
 
