@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using AppPaciente.Core.Clinica_Business.Service.Impl;
 using System.Globalization;
 using Xamarin.Essentials;
+using AppPaciente.Core.Utilitarios;
 
 namespace AppPaciente.CyleTro
 {
@@ -108,11 +109,11 @@ namespace AppPaciente.CyleTro
                 activityIndicator.IsRunning = false;
                 App.personoLogiadoActivo.estadoVISA = "E";
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 popupLoadingView.IsVisible = false;
                 activityIndicator.IsRunning = false;
-
+                MessageNotification.ShowMessageWarning(ex.Message);
             }
         }
         private async void CerrarButton_Clicked(object sender, EventArgs e)
