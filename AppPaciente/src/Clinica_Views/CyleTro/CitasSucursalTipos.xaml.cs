@@ -487,6 +487,7 @@ namespace AppPaciente.Clinica_Views.CyleTro
                         {
                             await Navigation.PopToRootAsync(); ;
                         }
+                        return true;
 
 
                     }
@@ -564,9 +565,10 @@ namespace AppPaciente.Clinica_Views.CyleTro
                 }
                 return confirmar;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return confirmar;
+                MessageNotification.ShowMessageWarning(ex.Message);
+                return true;
             }
         }
 
