@@ -742,7 +742,7 @@ namespace AppPaciente.Clinica_Views.Maestros
 
                     bloqueGeneral.IsVisible = !bloqueSoloFamilia.IsVisible;
                     PersonamastJson objPaciente = ListobjPersonamastJson[0];
-                    objPaciente.string1 = "DNI";
+                    objPaciente.string1 = UtilesCommons.tipoDocumentoUnCadena(vPersonaMast.tipoDocumento, AllDocumentosList).descripcion;
                     objPaciente.correoElectronico = "";
                     objPaciente.celular = "";
                     objPaciente.string2 = "";
