@@ -197,7 +197,6 @@ namespace Pridevel.Controllers
                     }
                     else
                     {
-                        response = new HttpResponseMessage(HttpStatusCode.Created);
                         return response;
                     }
                 }
@@ -206,10 +205,7 @@ namespace Pridevel.Controllers
             }
             catch (Exception e)
             {
-                if (response == null)
-                {
-                    response = new HttpResponseMessage(HttpStatusCode.InternalServerError);
-                }
+                response = new HttpResponseMessage(HttpStatusCode.InternalServerError);
                 response.Content = new StringContent(JsonConvert.SerializeObject(e.ToString()), Encoding.UTF8);
                 return response;
             }
