@@ -195,10 +195,6 @@ namespace Pridevel.Controllers
                         response = new HttpResponseMessage(HttpStatusCode.Unauthorized);
                         return response;
                     }
-                    else
-                    {
-                        return response;
-                    }
                 }
 
                 return response;
